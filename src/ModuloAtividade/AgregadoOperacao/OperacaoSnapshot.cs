@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+using Solribex.Capacidade.Dominio.Escritorio.Modelo.ModuloAtividade.AgregadoOperacao;
+using Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloAtividade;
+using Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloPessoa;
+using Solribex.Dominio.Modelo;
+using Solribex.Domain.Infrastructure.Database;
+using Solribex.Domain.Model;
+using Solribex.Infrastructure;
+
+namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloAtividade.AgregadoOperacao
+{
+	internal sealed class OperacaoSnapshot : Operacao, OptimisticallyLocked
+	{
+		private IdentidadePessoa[]? responsaveisSnapshot;
+
+		public OperacaoSnapshot(IdentidadeOperacao identidade, IdentidadeAtividade identidadeAtividade, NomeEntidade nome,
+			PrevencaoDeRisco recomendacao, EntityVersion version)
+			: base(identidade, identidadeAtividade, nome, recomendacao)
+		{
+			Version = version;
+			// responsaveisSnapshot is still null here, so this sets it to an empty array;
+			// ResponsaveisOriginais is therefore never null, even before RestaurarResponsaveis
+			// runs.
+			responsaveisSnapshot = responsaveisSnapshot.OrEmptyIfNull();
+		}
+
+		public IEnumerable<IdentidadePessoa> ResponsaveisOriginais => responsaveisSnapshot!;
+		
+		public EntityVersion Version { get; }
+		
+		/// <summary>
+		/// Keeps the loaded array as the baseline for later saves and deletes, then adds each
+		/// person to the live list; calling it twice adds the people twice to the live list.
+		/// </summary>
+		public void RestaurarResponsaveis(IdentidadePessoa[] responsaveisRecuperados)
+		{
+			responsaveisSnapshot = responsaveisRecuperados;
+			
+			foreach (IdentidadePessoa responsavelRecuperado in responsaveisRecuperados)
+				AdicionarResponsavel(responsavelRecuperado);
+		}
+	}
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+
+using Solribex.Infrastructure.Database.DataMapping;
+
+namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEvento
+{
+    /// <summary>
+    /// Maps occupancy event types onto the "ocupationeventtype" table; the column name constants
+    /// are public so queries elsewhere can refer to the same names.
+    /// </summary>
+    public sealed class TipoEventoOcupacaoTableMapping : IndexedTableMapping
+    {
+        public const String TableName = "ocupationeventtype";
+
+        public const String Identidade = "idocupationeventtype";
+        public const String Nome = "name";
+        public const String Classificacao = "classification";
+        public const String Version = "version";
+
+        public TipoEventoOcupacaoTableMapping() : base(TableName, ColumnsIterator(), ColumnGroupsIterator(), null)
+        {
+        }
+
+        private static IEnumerable<ColumnInfo> ColumnsIterator()
+        {
+            // The identifier is the primary key and can never be null, yet requireValue is false,
+            // so an insert may leave it unset.
+            yield return new ColumnInfo(Identidade, DbType.Int32, primaryKey: true, allowsNull: false, requireValue: false);
+            // Name is the only nullable column, so a type may be stored without one.
+            yield return new ColumnInfo(Nome, DbType.String, primaryKey: false, allowsNull: true, requireValue: false);
+            yield return new ColumnInfo(Classificacao, DbType.Int32, primaryKey: false, allowsNull: false, requireValue: false);
+            yield return new ColumnInfo(Version, DbType.Int32, primaryKey: false, allowsNull: false, requireValue: false);
+        }
+
+        private static TableMappingColumnGroups ColumnGroupsIterator()
+        {
+            // Marks which columns hold the display name and the record version.
+            return new TableMappingColumnGroups()
+                .AddNameColumn(Nome)
+                .AddVersionColumn(Version);
+        }
+    }
+}
