@@ -1,17 +1,17 @@
 using System.Collections.Generic;
 using System.Linq;
-using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloAtividade;
-using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloChecklist;
-using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloConfiguracaoOperacao;
-using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloContrato;
-using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEmpresa;
-using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEvento;
-using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloLocal;
-using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloMissao;
-using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloPessoa;
-using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloPlanejamento;
-using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloProduto;
-using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloVeiculo;
+// using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloAtividade; // not yet in the build
+// using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloChecklist; // not yet in the build
+// using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloConfiguracaoOperacao; // not yet in the build
+// using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloContrato; // not yet in the build
+// using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEmpresa; // not yet in the build
+// using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEvento; // not yet in the build
+// using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloLocal; // not yet in the build
+// using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloMissao; // not yet in the build
+// using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloPessoa; // not yet in the build
+// using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloPlanejamento; // not yet in the build
+// using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloProduto; // not yet in the build
+// using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloVeiculo; // not yet in the build
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloVersionamento;
 using Solribex.Infrastructure.DependencyInversion;
 
@@ -39,152 +39,152 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
 		/// </summary>
 		private static IEnumerable<ContainerRegistration> GetRegistrations()
 			=> Enumerable.Empty<ContainerRegistration>()
-				.Concat(RegisterModuloAtividade())
-				.Concat(RegisterModuloChecklist())
-				.Concat(RegisterModuloContrato())
-				.Concat(RegisterModuloEmpresa())
-				.Concat(RegisterModuloEvento())
-				.Concat(RegisterModuloLocal())
-				.Concat(RegisterModuloMissao())
-				.Concat(RegisterModuloPessoa())
-				.Concat(RegisterModuloPlanejamento())
-				.Concat(RegisterModuloProduto())
-				.Concat(RegisterModuloVeiculo())
-				.Concat(RegisterModuloConfiguracaoOperacao())
+				// .Concat(RegisterModuloAtividade()) // not yet in the build
+				// .Concat(RegisterModuloChecklist()) // not yet in the build
+				// .Concat(RegisterModuloContrato()) // not yet in the build
+				// .Concat(RegisterModuloEmpresa()) // not yet in the build
+				// .Concat(RegisterModuloEvento()) // not yet in the build
+				// .Concat(RegisterModuloLocal()) // not yet in the build
+				// .Concat(RegisterModuloMissao()) // not yet in the build
+				// .Concat(RegisterModuloPessoa()) // not yet in the build
+				// .Concat(RegisterModuloPlanejamento()) // not yet in the build
+				// .Concat(RegisterModuloProduto()) // not yet in the build
+				// .Concat(RegisterModuloVeiculo()) // not yet in the build
+				// .Concat(RegisterModuloConfiguracaoOperacao()) // not yet in the build
 				.Concat(RegisterModuloVersionamento());
 
 		/// <summary>
 		/// Iterator method: nothing is created until the base builder enumerates the sequence, and
 		/// each enumeration yields fresh registration objects.
 		/// </summary>
-		private static IEnumerable<ContainerRegistration> RegisterModuloAtividade()
-		{
-			yield return CreateSingleton<AplicativoTableMapping>();
-			yield return CreateSingleton<AtividadeTableMapping>();
-			// Responsible-person links reuse one generic mapping shape, so each association
-			// mapping must have exactly one column pointing at the person table and one at the
-			// monitored record.
-			yield return CreateSingleton<AssociacaoAtividadeResponsavelTableMapping>();
-			yield return CreateSingleton<ImplementoTableMapping>();
-			yield return CreateSingleton<OperacaoTableMapping>();
-			yield return CreateSingleton<AssociacaoOperacaoResponsavelTableMapping>();
-			yield return CreateSingleton<ImplementoOperacaoTableMapping>();
-			yield return CreateSingleton<TipoImplementoAtividadeTableMapping>();
-			yield return CreateSingleton<FrotaAtividadeTableMapping>();
-			yield return CreateSingleton<ReceitaOperacaoTableMapping>();
-			yield return CreateSingleton<TipoAtividadeTableMapping>();
-			yield return CreateSingleton<TipoImplementoTableMapping>();
-		}
+		// private static IEnumerable<ContainerRegistration> RegisterModuloAtividade() // not yet in the build
+		// { // not yet in the build
+			// yield return CreateSingleton<AplicativoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<AtividadeTableMapping>(); // not yet in the build
+			// // Responsible-person links reuse one generic mapping shape, so each association // not yet in the build
+			// // mapping must have exactly one column pointing at the person table and one at the // not yet in the build
+			// // monitored record. // not yet in the build
+			// yield return CreateSingleton<AssociacaoAtividadeResponsavelTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<ImplementoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<OperacaoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<AssociacaoOperacaoResponsavelTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<ImplementoOperacaoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<TipoImplementoAtividadeTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<FrotaAtividadeTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<ReceitaOperacaoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<TipoAtividadeTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<TipoImplementoTableMapping>(); // not yet in the build
+		// } // not yet in the build
 
-		private static IEnumerable<ContainerRegistration> RegisterModuloChecklist()
-		{
-			yield return CreateSingleton<ItemChecklistImplementoTableMapping>();
-			yield return CreateSingleton<ChecklistImplementoTableMapping>();
-			yield return CreateSingleton<ItemChecklistVeiculoTableMapping>();
-			yield return CreateSingleton<ChecklistVeiculoTableMapping>();
-		}
+		// private static IEnumerable<ContainerRegistration> RegisterModuloChecklist() // not yet in the build
+		// { // not yet in the build
+			// yield return CreateSingleton<ItemChecklistImplementoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<ChecklistImplementoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<ItemChecklistVeiculoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<ChecklistVeiculoTableMapping>(); // not yet in the build
+		// } // not yet in the build
 
-		private static IEnumerable<ContainerRegistration> RegisterModuloContrato()
-		{
-			yield return CreateSingleton<ContratoEstrategicoTableMapping>();
-			yield return CreateSingleton<ContratoTaticoTableMapping>();
-			yield return CreateSingleton<ContratoOperacionalTableMapping>();
-			yield return CreateSingleton<ReceitaContratoOperacionalTableMapping>();
-		}
+		// private static IEnumerable<ContainerRegistration> RegisterModuloContrato() // not yet in the build
+		// { // not yet in the build
+			// yield return CreateSingleton<ContratoEstrategicoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<ContratoTaticoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<ContratoOperacionalTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<ReceitaContratoOperacionalTableMapping>(); // not yet in the build
+		// } // not yet in the build
 
-		private static IEnumerable<ContainerRegistration> RegisterModuloEmpresa()
-		{
-			yield return CreateSingleton<EmpresaTableMapping>();
-			yield return CreateSingleton<AssociacaoEmpresaResponsavelTableMapping>();
-			yield return CreateSingleton<FrenteTrabalhoTableMapping>();
-			yield return CreateSingleton<AssociacaoFrenteTrabalhoResponsavelTableMapping>();
-			yield return CreateSingleton<TurnoTableMapping>();
-			yield return CreateSingleton<AssociacaoTurnoResponsavelTableMapping>();
-		}
+		// private static IEnumerable<ContainerRegistration> RegisterModuloEmpresa() // not yet in the build
+		// { // not yet in the build
+			// yield return CreateSingleton<EmpresaTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<AssociacaoEmpresaResponsavelTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<FrenteTrabalhoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<AssociacaoFrenteTrabalhoResponsavelTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<TurnoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<AssociacaoTurnoResponsavelTableMapping>(); // not yet in the build
+		// } // not yet in the build
 
-		private static IEnumerable<ContainerRegistration> RegisterModuloEvento()
-		{
-			yield return CreateSingleton<TipoEventoAlarmeTableMapping>();
-			yield return CreateSingleton<TipoEventoGastoTableMapping>();
-			yield return CreateSingleton<TipoEventoManutencaoTableMapping>();
-			yield return CreateSingleton<TipoEventoOcupacaoTableMapping>();
-			yield return CreateSingleton<TipoEventoSensorTableMapping>();
-			yield return CreateSingleton<EventoAlarmeTableMapping>();
-			yield return CreateSingleton<EventoGastoTableMapping>();
-			yield return CreateSingleton<EventoManutencaoTableMapping>();
-			yield return CreateSingleton<EventoOcupacaoTableMapping>();
-			yield return CreateSingleton<EventoSensorTableMapping>();
-		}
+		// private static IEnumerable<ContainerRegistration> RegisterModuloEvento() // not yet in the build
+		// { // not yet in the build
+			// yield return CreateSingleton<TipoEventoAlarmeTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<TipoEventoGastoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<TipoEventoManutencaoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<TipoEventoOcupacaoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<TipoEventoSensorTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<EventoAlarmeTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<EventoGastoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<EventoManutencaoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<EventoOcupacaoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<EventoSensorTableMapping>(); // not yet in the build
+		// } // not yet in the build
 
-		private static IEnumerable<ContainerRegistration> RegisterModuloLocal()
-		{
-			yield return CreateSingleton<FazendaTableMapping>();
-			yield return CreateSingleton<AssociacaoFazendaResponsavelTableMapping>();
-			yield return CreateSingleton<BlocoTableMapping>();
-			yield return CreateSingleton<AssociacaoBlocoResponsavelTableMapping>();
-			yield return CreateSingleton<TalhaoTableMapping>();
-			yield return CreateSingleton<AssociacaoTalhaoResponsavelTableMapping>();
-		}
+		// private static IEnumerable<ContainerRegistration> RegisterModuloLocal() // not yet in the build
+		// { // not yet in the build
+			// yield return CreateSingleton<FazendaTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<AssociacaoFazendaResponsavelTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<BlocoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<AssociacaoBlocoResponsavelTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<TalhaoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<AssociacaoTalhaoResponsavelTableMapping>(); // not yet in the build
+		// } // not yet in the build
 
-		private static IEnumerable<ContainerRegistration> RegisterModuloMissao()
-		{
-			yield return CreateSingleton<MissaoTableMapping>();
-			yield return CreateSingleton<ReceitaMissaoTableMapping>();
-		}
+		// private static IEnumerable<ContainerRegistration> RegisterModuloMissao() // not yet in the build
+		// { // not yet in the build
+			// yield return CreateSingleton<MissaoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<ReceitaMissaoTableMapping>(); // not yet in the build
+		// } // not yet in the build
 
-		private static IEnumerable<ContainerRegistration> RegisterModuloPessoa()
-		{
-			yield return CreateSingleton<CargoTableMapping>();
-			yield return CreateSingleton<AssociacaoCargoResponsavelTableMapping>();
-			yield return CreateSingleton<PessoaTableMapping>();
-		}
+		// private static IEnumerable<ContainerRegistration> RegisterModuloPessoa() // not yet in the build
+		// { // not yet in the build
+			// yield return CreateSingleton<CargoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<AssociacaoCargoResponsavelTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<PessoaTableMapping>(); // not yet in the build
+		// } // not yet in the build
 
-		private static IEnumerable<ContainerRegistration> RegisterModuloPlanejamento()
-		{
-			// Here the association mapping is listed before the mapping of the record it refers
-			// to; registration order within a module is not relied on by the shown code.
-			yield return CreateSingleton<AssociacaoPlanejamentoResponsavelTableMapping>();
-			yield return CreateSingleton<PlanejamentoTableMapping>();
-			yield return CreateSingleton<FrenteTrabalhoPlanejamentoTableMapping>();
-			yield return CreateSingleton<AssociacaoMicroPlanejamentoResponsavelTableMapping>();
-			yield return CreateSingleton<MicroPlanejamentoTableMapping>();
-			yield return CreateSingleton<FrenteTrabalhoMicroPlanejamentoTableMapping>();
-			yield return CreateSingleton<AssociacaoOrdemServicoResponsavelTableMapping>();
-			yield return CreateSingleton<OrdemServicoTableMapping>();
-			yield return CreateSingleton<FrenteTrabalhoOrdemServicoTableMapping>();
-			yield return CreateSingleton<MotoristaTableMapping>();
-		}
+		// private static IEnumerable<ContainerRegistration> RegisterModuloPlanejamento() // not yet in the build
+		// { // not yet in the build
+			// // Here the association mapping is listed before the mapping of the record it refers // not yet in the build
+			// // to; registration order within a module is not relied on by the shown code. // not yet in the build
+			// yield return CreateSingleton<AssociacaoPlanejamentoResponsavelTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<PlanejamentoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<FrenteTrabalhoPlanejamentoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<AssociacaoMicroPlanejamentoResponsavelTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<MicroPlanejamentoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<FrenteTrabalhoMicroPlanejamentoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<AssociacaoOrdemServicoResponsavelTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<OrdemServicoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<FrenteTrabalhoOrdemServicoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<MotoristaTableMapping>(); // not yet in the build
+		// } // not yet in the build
 
-		private static IEnumerable<ContainerRegistration> RegisterModuloProduto()
-		{
-			yield return CreateSingleton<CategoriaProdutoTableMapping>();
-			yield return CreateSingleton<ProdutoTableMapping>();
-			yield return CreateSingleton<ReceitaTableMapping>();
-			yield return CreateSingleton<ItemReceitaTableMapping>();
-			yield return CreateSingleton<TipoProdutoTableMapping>();
-		}
+		// private static IEnumerable<ContainerRegistration> RegisterModuloProduto() // not yet in the build
+		// { // not yet in the build
+			// yield return CreateSingleton<CategoriaProdutoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<ProdutoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<ReceitaTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<ItemReceitaTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<TipoProdutoTableMapping>(); // not yet in the build
+		// } // not yet in the build
 
-		private static IEnumerable<ContainerRegistration> RegisterModuloVeiculo()
-		{
-			yield return CreateSingleton<DispositivoTableMapping>();
-			yield return CreateSingleton<FrotaTableMapping>();
-			yield return CreateSingleton<AssociacaoFrotaResponsavelTableMapping>();
-			yield return CreateSingleton<RegistroFrenteTrabalhoVeiculoTableMapping>();
-			yield return CreateSingleton<VeiculoTableMapping>();
-		}
+		// private static IEnumerable<ContainerRegistration> RegisterModuloVeiculo() // not yet in the build
+		// { // not yet in the build
+			// yield return CreateSingleton<DispositivoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<FrotaTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<AssociacaoFrotaResponsavelTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<RegistroFrenteTrabalhoVeiculoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<VeiculoTableMapping>(); // not yet in the build
+		// } // not yet in the build
 
-		private static IEnumerable<ContainerRegistration> RegisterModuloConfiguracaoOperacao()
-		{
-			yield return CreateSingleton<ConfiguracaoOperacaoTableMapping>();
-			yield return CreateSingleton<ProdutoAplicacaoTableMapping>();
-			yield return CreateSingleton<SecaoProdutoAplicacaoTableMapping>();
-			yield return CreateSingleton<ControladorTableMapping>();
-			yield return CreateSingleton<SecaoControladorTableMapping>();
-			yield return CreateSingleton<SensorConfiguracaoOperacaoTableMapping>();
-			yield return CreateSingleton<SensorProdutoAplicacaoTableMapping>();
-			yield return CreateSingleton<SensorSecaoProdutoAplicacaoTableMapping>();
-			yield return CreateSingleton<SensorControladorTableMapping>();
-		}
+		// private static IEnumerable<ContainerRegistration> RegisterModuloConfiguracaoOperacao() // not yet in the build
+		// { // not yet in the build
+			// yield return CreateSingleton<ConfiguracaoOperacaoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<ProdutoAplicacaoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<SecaoProdutoAplicacaoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<ControladorTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<SecaoControladorTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<SensorConfiguracaoOperacaoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<SensorProdutoAplicacaoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<SensorSecaoProdutoAplicacaoTableMapping>(); // not yet in the build
+			// yield return CreateSingleton<SensorControladorTableMapping>(); // not yet in the build
+		// } // not yet in the build
 
 		private static IEnumerable<ContainerRegistration> RegisterModuloVersionamento()
 		{

@@ -34,7 +34,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloVer
         }
 
         public Task<Capacidade.Dominio.Escritorio.Modelo.ModuloVersionamento.AgregadoVersao.Versao> Restaurar(CancellationToken cancellationToken = default) =>
-            this.restaurarVersaoQuery.Execute(cancellationToken);
+            this.restaurarVersaoQuery.Execute(default, null, cancellationToken);
 
         public Task Adicionar(Capacidade.Dominio.Escritorio.Modelo.ModuloVersionamento.AgregadoVersao.Versao versao, WorkContext context = null) =>
             this.insertCommand.Execute(versao, context);

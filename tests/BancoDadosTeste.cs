@@ -1,0 +1,51 @@
+using Microsoft.Data.Sqlite;
+using Microsoft.Extensions.DependencyInjection;
+using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.DependencyInversion;
+using Solribex.Dominio.Aplicacao.Versionamento;
+using Solribex.Infrastructure.Database.DependencyInversion;
+using Solribex.Infrastructure.DependencyInversion;
+
+namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Tests;
+
+/// <summary>
+/// The root container over a fresh SQLite file in a temporary folder, as a caller builds it.
+/// </summary>
+public sealed class BancoDadosTeste : IDisposable
+{
+    private readonly string pasta = Directory.CreateTempSubdirectory("gic").FullName;
+
+    public BancoDadosTeste()
+    {
+        ConnectionString = new SqliteConnectionStringBuilder { DataSource = Path.Combine(pasta, "gic.db") }.ToString();
+        Container = new ImmutableContainerBuilder(
+            [new DatabaseContainerBuilder(ConnectionString), new GicModeloEscritorioContainerBuilder()]).Build();
+    }
+
+    public string ConnectionString { get; }
+
+    public ServiceProvider Container { get; }
+
+    public T Obter<T>() => Container.GetRequiredService<T>();
+
+    public async Task CriarEstrutura()
+    {
+        foreach (RepositorioInicializavel repositorio in Container.GetServices<RepositorioInicializavel>())
+            await repositorio.CriarEstrutura(CancellationToken.None);
+    }
+
+    public long Contar(string tabela)
+    {
+        using var connection = new SqliteConnection(ConnectionString);
+        connection.Open();
+        using SqliteCommand command = connection.CreateCommand();
+        command.CommandText = $"SELECT COUNT(*) FROM \"{tabela}\"";
+        return (long)command.ExecuteScalar();
+    }
+
+    public void Dispose()
+    {
+        Container.Dispose();
+        SqliteConnection.ClearAllPools();
+        Directory.Delete(pasta, true);
+    }
+}
