@@ -33,12 +33,21 @@ public sealed class BancoDadosTeste : IDisposable
             await repositorio.CriarEstrutura(CancellationToken.None);
     }
 
-    public long Contar(string tabela)
+    public static async Task<BancoDadosTeste> ComEstrutura()
+    {
+        var banco = new BancoDadosTeste();
+        await banco.CriarEstrutura();
+        return banco;
+    }
+
+    public long Contar(string tabela) => Escalar($"SELECT COUNT(*) FROM \"{tabela}\"");
+
+    public long Escalar(string sql)
     {
         using var connection = new SqliteConnection(ConnectionString);
         connection.Open();
         using SqliteCommand command = connection.CreateCommand();
-        command.CommandText = $"SELECT COUNT(*) FROM \"{tabela}\"";
+        command.CommandText = sql;
         return (long)command.ExecuteScalar();
     }
 

@@ -21,15 +21,15 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
         private static IEnumerable<ContainerBuilder> GetRegistrations()
         {
             yield return new TableMappingsContainerBuilder();
-            // yield return new DatabaseMappingContainerBuilder(); // not yet in the build
+            yield return new DatabaseMappingContainerBuilder();
             // yield return new ModuloAtividadeContainerBuilder(); // not yet in the build
             // yield return new ModuloChecklistContainerBuilder(); // not yet in the build
             // yield return new ModuloContratoContainerBuilder(); // not yet in the build
-            // yield return new ModuloEmpresaContainerBuilder(); // not yet in the build
+            yield return new ModuloEmpresaContainerBuilder();
             // yield return new ModuloEventoContainerBuilder(); // not yet in the build
             // yield return new ModuloLocalContainerBuilder(); // not yet in the build
             // yield return new ModuloMissaoContainerBuilder(); // not yet in the build
-            // yield return new ModuloPessoaContainerBuilder(); // not yet in the build
+            yield return new ModuloPessoaContainerBuilder();
             // yield return new ModuloPlanejamentoContainerBuilder(); // not yet in the build
             // yield return new ModuloProdutoContainerBuilder(); // not yet in the build
             // yield return new ModuloVeiculoContainerBuilder(); // not yet in the build

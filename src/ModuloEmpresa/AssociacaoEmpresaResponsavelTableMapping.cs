@@ -51,14 +51,14 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEmp
                 Empresa,
                 typeof(EmpresaTableMapping),
                 EmpresaTableMapping.Identidade,
-                isForeignKey: true);
+                isRequired: true);
 
             // The person column is matched by the same column name in the person table.
             yield return new AssociationInfo(
                 Pessoa,
                 typeof(Modelo.Infrastructure.ModuloPessoa.PessoaTableMapping),
                 Pessoa,
-                isForeignKey: true);
+                isRequired: true);
         }
     }
 }

@@ -51,14 +51,14 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEmp
                 FrenteTrabalho,
                 typeof(FrenteTrabalhoTableMapping),
                 FrenteTrabalhoTableMapping.Identidade,
-                isForeignKey: true);
+                isRequired: true);
 
             // The target column in the person table shares the name held in Pessoa.
             yield return new AssociationInfo(
                 Pessoa,
                 typeof(Modelo.Infrastructure.ModuloPessoa.PessoaTableMapping),
                 Pessoa,
-                isForeignKey: true);
+                isRequired: true);
         }
     }
 }

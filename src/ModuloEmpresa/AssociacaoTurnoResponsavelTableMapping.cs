@@ -52,13 +52,13 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEmp
                 Turno,
                 typeof(TurnoTableMapping),
                 TurnoTableMapping.Identidade,
-                isForeignKey: true);
+                isRequired: true);
 
             yield return new AssociationInfo(
                 Pessoa,
                 typeof(Modelo.Infrastructure.ModuloPessoa.PessoaTableMapping),
                 Pessoa,
-                isForeignKey: true);
+                isRequired: true);
         }
     }
 }

@@ -88,7 +88,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEmp
                 Empresa,
                 typeof(EmpresaTableMapping),
                 EmpresaTableMapping.Identidade,
-                isForeignKey: true);
+                isRequired: true);
         }
 
         /// <summary>

@@ -31,8 +31,8 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloPes
 		/// </summary>
 		private static IEnumerable<AssociationInfo> AssociationIterator()
 		{
-			yield return new AssociationInfo(Cargo, typeof(CargoTableMapping), Cargo, primaryKey: true);
-			yield return new AssociationInfo(Pessoa, typeof(PessoaTableMapping), Pessoa, primaryKey: true);
+			yield return new AssociationInfo(Cargo, typeof(CargoTableMapping), Cargo, isRequired: true);
+			yield return new AssociationInfo(Pessoa, typeof(PessoaTableMapping), Pessoa, isRequired: true);
 		}
 	}
 }

@@ -74,8 +74,8 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloPes
 		/// </summary>
 		private static IEnumerable<AssociationInfo> AssociationIterator()
 		{
-			yield return new AssociationInfo(Empresa, typeof(EmpresaTableMapping), Empresa, primaryKey: true);
-			yield return new AssociationInfo(Cargo, typeof(CargoTableMapping), Cargo, primaryKey: true);
+			yield return new AssociationInfo(Empresa, typeof(EmpresaTableMapping), Empresa, isRequired: true);
+			yield return new AssociationInfo(Cargo, typeof(CargoTableMapping), Cargo, isRequired: true);
 		}
 
 		private static TableMappingColumnGroups ColumnGroupsIterator()

@@ -6,6 +6,9 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
     using Solribex.Infrastructure;
     using Solribex.Infrastructure.DependencyInversion;
     using DE = Solribex.Capacidade.Dominio.Escritorio;
+    using AgregadoEmpresa = Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEmpresa.AgregadoEmpresa;
+    using AgregadoFrenteTrabalho = Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEmpresa.AgregadoFrenteTrabalho;
+    using AgregadoTurno = Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEmpresa.AgregadoTurno;
 
     /// <summary>
     /// Cria os componentes do módulo Empresa.

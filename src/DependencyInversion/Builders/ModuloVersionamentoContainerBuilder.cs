@@ -1,7 +1,7 @@
 namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.DependencyInversion.Builders
 {
     using System.Collections.Generic;
-    // using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.DatabaseMapping; // not yet in the build
+    using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.DatabaseMapping;
     using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloVersionamento;
     using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloVersionamento.AgregadoVersao;
     using Solribex.Capacidade.Dominio.Escritorio.Modelo.ModuloVersionamento.AgregadoVersao;

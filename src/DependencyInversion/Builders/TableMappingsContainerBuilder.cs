@@ -4,11 +4,11 @@ using System.Linq;
 // using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloChecklist; // not yet in the build
 // using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloConfiguracaoOperacao; // not yet in the build
 // using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloContrato; // not yet in the build
-// using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEmpresa; // not yet in the build
+using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEmpresa;
 // using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEvento; // not yet in the build
 // using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloLocal; // not yet in the build
 // using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloMissao; // not yet in the build
-// using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloPessoa; // not yet in the build
+using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloPessoa;
 // using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloPlanejamento; // not yet in the build
 // using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloProduto; // not yet in the build
 // using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloVeiculo; // not yet in the build
@@ -42,11 +42,11 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
 				// .Concat(RegisterModuloAtividade()) // not yet in the build
 				// .Concat(RegisterModuloChecklist()) // not yet in the build
 				// .Concat(RegisterModuloContrato()) // not yet in the build
-				// .Concat(RegisterModuloEmpresa()) // not yet in the build
+				.Concat(RegisterModuloEmpresa())
 				// .Concat(RegisterModuloEvento()) // not yet in the build
 				// .Concat(RegisterModuloLocal()) // not yet in the build
 				// .Concat(RegisterModuloMissao()) // not yet in the build
-				// .Concat(RegisterModuloPessoa()) // not yet in the build
+				.Concat(RegisterModuloPessoa())
 				// .Concat(RegisterModuloPlanejamento()) // not yet in the build
 				// .Concat(RegisterModuloProduto()) // not yet in the build
 				// .Concat(RegisterModuloVeiculo()) // not yet in the build
@@ -92,15 +92,15 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
 			// yield return CreateSingleton<ReceitaContratoOperacionalTableMapping>(); // not yet in the build
 		// } // not yet in the build
 
-		// private static IEnumerable<ContainerRegistration> RegisterModuloEmpresa() // not yet in the build
-		// { // not yet in the build
-			// yield return CreateSingleton<EmpresaTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<AssociacaoEmpresaResponsavelTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<FrenteTrabalhoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<AssociacaoFrenteTrabalhoResponsavelTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<TurnoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<AssociacaoTurnoResponsavelTableMapping>(); // not yet in the build
-		// } // not yet in the build
+		private static IEnumerable<ContainerRegistration> RegisterModuloEmpresa()
+		{
+			yield return CreateSingleton<EmpresaTableMapping>();
+			yield return CreateSingleton<AssociacaoEmpresaResponsavelTableMapping>();
+			yield return CreateSingleton<FrenteTrabalhoTableMapping>();
+			yield return CreateSingleton<AssociacaoFrenteTrabalhoResponsavelTableMapping>();
+			yield return CreateSingleton<TurnoTableMapping>();
+			yield return CreateSingleton<AssociacaoTurnoResponsavelTableMapping>();
+		}
 
 		// private static IEnumerable<ContainerRegistration> RegisterModuloEvento() // not yet in the build
 		// { // not yet in the build
@@ -132,12 +132,12 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
 			// yield return CreateSingleton<ReceitaMissaoTableMapping>(); // not yet in the build
 		// } // not yet in the build
 
-		// private static IEnumerable<ContainerRegistration> RegisterModuloPessoa() // not yet in the build
-		// { // not yet in the build
-			// yield return CreateSingleton<CargoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<AssociacaoCargoResponsavelTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<PessoaTableMapping>(); // not yet in the build
-		// } // not yet in the build
+		private static IEnumerable<ContainerRegistration> RegisterModuloPessoa()
+		{
+			yield return CreateSingleton<CargoTableMapping>();
+			yield return CreateSingleton<AssociacaoCargoResponsavelTableMapping>();
+			yield return CreateSingleton<PessoaTableMapping>();
+		}
 
 		// private static IEnumerable<ContainerRegistration> RegisterModuloPlanejamento() // not yet in the build
 		// { // not yet in the build

@@ -34,7 +34,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEmp
             return new EmpresaSnapshot(identidade,
                 nome,
                 endereco,
-                reader.GetEntityVersion());
+                reader.GetEntityVersion("version"));
         }
 
         public IEnumerable<DbParameterDefinition> ToDbParameters(IdentidadeEmpresa value)

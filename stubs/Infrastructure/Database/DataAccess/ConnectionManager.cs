@@ -11,15 +11,25 @@ using Solribex.Infrastructure.Database.DataTransfer;
 
 /// <summary>
 /// Opens connections from the caller's connection string and runs one command, on the caller's
-/// command provider when one is given, else on a connection of its own.
+/// command provider when one is given, else on a connection of its own. Foreign keys are declared,
+/// not enforced, unless the connection string asks for them.
 /// </summary>
 public sealed class ConnectionManager(string connectionString)
 {
+    private readonly string connectionString = DeclaredForeignKeys(connectionString);
+
     public async Task<DbConnection> OpenConnectionAsync(CancellationToken cancellationToken = default)
     {
-        var connection = new SqliteConnection(connectionString);
+        var connection = new SqliteConnection(this.connectionString);
         await connection.OpenAsync(cancellationToken).ConfigureAwait(false);
         return connection;
+    }
+
+    private static string DeclaredForeignKeys(string connectionString)
+    {
+        var builder = new SqliteConnectionStringBuilder(connectionString);
+        builder.ForeignKeys ??= false;
+        return builder.ToString();
     }
 
     public async Task<bool> CheckIfTableExistsAsync(string tableName, CancellationToken cancellationToken = default)

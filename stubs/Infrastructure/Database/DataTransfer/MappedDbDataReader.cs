@@ -1,15 +1,24 @@
 // Stand-in for the framework's data reader that reads the current row's columns by name.
 namespace Solribex.Infrastructure.Database.DataTransfer;
 
+using System.Data;
 using System.Data.Common;
+using Solribex.Domain.Model;
 
 public sealed class MappedDbDataReader(DbDataReader reader)
 {
-    public string GetString(string column)
-    {
-        int ordinal = reader.GetOrdinal(column);
-        return reader.IsDBNull(ordinal) ? null : reader.GetString(ordinal);
-    }
+    public bool IsNull(string column) => reader.IsDBNull(reader.GetOrdinal(column));
+
+    public string GetString(string column) => this.IsNull(column) ? null : reader.GetString(reader.GetOrdinal(column));
+
+    public string GetNotNullString(string column) =>
+        this.GetString(column) ?? throw new DataException($"Column {column} is null.");
+
+    public int GetInt32(string column) => reader.GetInt32(reader.GetOrdinal(column));
 
     public long GetInt64(string column) => reader.GetInt64(reader.GetOrdinal(column));
+
+    public bool GetBoolean(string column) => reader.GetBoolean(reader.GetOrdinal(column));
+
+    public EntityVersion GetEntityVersion(string column) => new(this.GetInt32(column));
 }

@@ -3,6 +3,7 @@ namespace Solribex.Infrastructure.Database.RepositoryServicing;
 
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Threading;
 using System.Threading.Tasks;
 using Solribex.Infrastructure.Database.DataAccess;
@@ -16,15 +17,18 @@ public interface RepositoryCommand<T>
 }
 
 /// <summary>
-/// Runs one SQL statement per value: the statement and its parameters come from the value.
+/// Runs one SQL statement per value: the statement and its parameters come from the value. A
+/// locked command fails when no row matched, as for a stale version.
 /// </summary>
 public sealed class SqlRepositoryCommand<T>(ConnectionManager connectionManager,
-    Func<T, (string Sql, IEnumerable<DbParameterDefinition> Parameters)> statement) : RepositoryCommand<T>
+    Func<T, (string Sql, IEnumerable<DbParameterDefinition> Parameters)> statement, bool locked = false) : RepositoryCommand<T>
 {
     public async Task Execute(T value, WorkContext context = null)
     {
         (string sql, IEnumerable<DbParameterDefinition> parameters) = statement(value);
-        await connectionManager.ExecuteAsync(context, sql, parameters, command => command.ExecuteNonQueryAsync()).NoSync();
+        int rows = await connectionManager.ExecuteAsync(context, sql, parameters, command => command.ExecuteNonQueryAsync()).NoSync();
+        if (locked && rows == 0)
+            throw new DBConcurrencyException("No row matched the key and the version read: it was changed or removed since.");
     }
 
     public async Task ExecuteAll(IEnumerable<T> values, WorkContext context = null)

@@ -9,6 +9,12 @@ public static class DateTimeAdapter
     public static DateTime FromDataReaderNotNull(MappedDbDataReader reader, string column) =>
         DateTimeOffset.FromUnixTimeMilliseconds(reader.GetInt64(column)).UtcDateTime;
 
+    public static DateTime? FromDataReader(MappedDbDataReader reader, string column) =>
+        reader.IsNull(column) ? null : FromDataReaderNotNull(reader, column);
+
     public static DbParameterDefinition ToDbParameter(string column, DateTime value) =>
         new(column, new DateTimeOffset(value.ToUniversalTime()).ToUnixTimeMilliseconds());
+
+    public static DbParameterDefinition ToDbParameter(string column, DateTime? value) =>
+        value.HasValue ? ToDbParameter(column, value.Value) : new DbParameterDefinition(column, null);
 }
