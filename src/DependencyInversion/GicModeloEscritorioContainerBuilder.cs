@@ -23,7 +23,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
             yield return new TableMappingsContainerBuilder();
             yield return new DatabaseMappingContainerBuilder();
             // yield return new ModuloAtividadeContainerBuilder(); // not yet in the build
-            // yield return new ModuloChecklistContainerBuilder(); // not yet in the build
+            yield return new ModuloChecklistContainerBuilder();
             // yield return new ModuloContratoContainerBuilder(); // not yet in the build
             yield return new ModuloEmpresaContainerBuilder();
             // yield return new ModuloEventoContainerBuilder(); // not yet in the build

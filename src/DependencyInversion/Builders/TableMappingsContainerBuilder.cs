@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 // using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloAtividade; // not yet in the build
-// using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloChecklist; // not yet in the build
+using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloChecklist;
 // using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloConfiguracaoOperacao; // not yet in the build
 // using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloContrato; // not yet in the build
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEmpresa;
@@ -40,7 +40,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
 		private static IEnumerable<ContainerRegistration> GetRegistrations()
 			=> Enumerable.Empty<ContainerRegistration>()
 				// .Concat(RegisterModuloAtividade()) // not yet in the build
-				// .Concat(RegisterModuloChecklist()) // not yet in the build
+				.Concat(RegisterModuloChecklist())
 				// .Concat(RegisterModuloContrato()) // not yet in the build
 				.Concat(RegisterModuloEmpresa())
 				// .Concat(RegisterModuloEvento()) // not yet in the build
@@ -76,13 +76,13 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
 			// yield return CreateSingleton<TipoImplementoTableMapping>(); // not yet in the build
 		// } // not yet in the build
 
-		// private static IEnumerable<ContainerRegistration> RegisterModuloChecklist() // not yet in the build
-		// { // not yet in the build
-			// yield return CreateSingleton<ItemChecklistImplementoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<ChecklistImplementoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<ItemChecklistVeiculoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<ChecklistVeiculoTableMapping>(); // not yet in the build
-		// } // not yet in the build
+		private static IEnumerable<ContainerRegistration> RegisterModuloChecklist()
+		{
+			yield return CreateSingleton<ItemChecklistImplementoTableMapping>();
+			yield return CreateSingleton<ChecklistImplementoTableMapping>();
+			yield return CreateSingleton<ItemChecklistVeiculoTableMapping>();
+			yield return CreateSingleton<ChecklistVeiculoTableMapping>();
+		}
 
 		// private static IEnumerable<ContainerRegistration> RegisterModuloContrato() // not yet in the build
 		// { // not yet in the build
