@@ -31,7 +31,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
             // yield return new ModuloMissaoContainerBuilder(); // not yet in the build
             yield return new ModuloPessoaContainerBuilder();
             // yield return new ModuloPlanejamentoContainerBuilder(); // not yet in the build
-            // yield return new ModuloProdutoContainerBuilder(); // not yet in the build
+            yield return new ModuloProdutoContainerBuilder();
             // yield return new ModuloVeiculoContainerBuilder(); // not yet in the build
             // yield return new ModuloConfiguracaoOperacaoContainerBuilder(); // not yet in the build
             yield return new ModuloVersionamentoContainerBuilder();

@@ -10,7 +10,7 @@ using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEmpresa
 // using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloMissao; // not yet in the build
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloPessoa;
 // using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloPlanejamento; // not yet in the build
-// using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloProduto; // not yet in the build
+using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloProduto;
 // using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloVeiculo; // not yet in the build
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloVersionamento;
 using Solribex.Infrastructure.DependencyInversion;
@@ -48,7 +48,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
 				// .Concat(RegisterModuloMissao()) // not yet in the build
 				.Concat(RegisterModuloPessoa())
 				// .Concat(RegisterModuloPlanejamento()) // not yet in the build
-				// .Concat(RegisterModuloProduto()) // not yet in the build
+				.Concat(RegisterModuloProduto())
 				// .Concat(RegisterModuloVeiculo()) // not yet in the build
 				// .Concat(RegisterModuloConfiguracaoOperacao()) // not yet in the build
 				.Concat(RegisterModuloVersionamento());
@@ -155,14 +155,14 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
 			// yield return CreateSingleton<MotoristaTableMapping>(); // not yet in the build
 		// } // not yet in the build
 
-		// private static IEnumerable<ContainerRegistration> RegisterModuloProduto() // not yet in the build
-		// { // not yet in the build
-			// yield return CreateSingleton<CategoriaProdutoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<ProdutoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<ReceitaTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<ItemReceitaTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<TipoProdutoTableMapping>(); // not yet in the build
-		// } // not yet in the build
+		private static IEnumerable<ContainerRegistration> RegisterModuloProduto()
+		{
+			yield return CreateSingleton<CategoriaProdutoTableMapping>();
+			yield return CreateSingleton<ProdutoTableMapping>();
+			yield return CreateSingleton<ReceitaTableMapping>();
+			yield return CreateSingleton<ItemReceitaTableMapping>();
+			yield return CreateSingleton<TipoProdutoTableMapping>();
+		}
 
 		// private static IEnumerable<ContainerRegistration> RegisterModuloVeiculo() // not yet in the build
 		// { // not yet in the build

@@ -92,7 +92,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloPro
                 await scope.Begin().NoSync();
                 // The recipe row is deleted before its items, and both happen in one unit of work.
                 await DeleteCommand.Execute(receitaSnapshot, scope.Context).NoSync();
-                await repositorioItemReceita.Remover(receitaSnapshot.Identidade.Valor, receitaSnapshot.Items, scope.Context).NoSync();
+                await repositorioItemReceita.Remover(receitaSnapshot.Identidade.Valor, receitaSnapshot.ItensOriginais, scope.Context).NoSync();
                 scope.Commit();
             }
         }

@@ -3,7 +3,7 @@ namespace Solribex.Dominio.Modelo;
 
 using System.Threading;
 using System.Threading.Tasks;
-using Solribex.Infrastructure.Database.RepositoryServicing;
+using Solribex.Domain.Model;
 
 public interface RepositorioLeituraEntidadeNomeada<TEntidade, TIdentidade>
 {

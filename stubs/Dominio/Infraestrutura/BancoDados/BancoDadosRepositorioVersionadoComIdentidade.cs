@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Solribex.Domain.Infrastructure.Database;
 using Solribex.Domain.Infrastructure.Database.RepositoryServicing.Factories;
 using Solribex.Domain.Infrastructure.IdentityGeneration;
+using Solribex.Domain.Model;
 using Solribex.Dominio.Aplicacao.Versionamento;
 using Solribex.Infrastructure.Database.DataAccess;
 using Solribex.Infrastructure.Database.RepositoryServicing;

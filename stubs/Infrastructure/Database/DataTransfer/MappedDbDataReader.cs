@@ -18,6 +18,8 @@ public sealed class MappedDbDataReader(DbDataReader reader)
 
     public long GetInt64(string column) => reader.GetInt64(reader.GetOrdinal(column));
 
+    public float GetFloat(string column) => reader.GetFloat(reader.GetOrdinal(column));
+
     public bool GetBoolean(string column) => reader.GetBoolean(reader.GetOrdinal(column));
 
     public EntityVersion GetEntityVersion(string column) => new(this.GetInt32(column));

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Threading;
 using System.Threading.Tasks;
+using Solribex.Domain.Model;
 using Solribex.Infrastructure.Database.DataAccess;
 using Solribex.Infrastructure.Database.DataTransfer;
 

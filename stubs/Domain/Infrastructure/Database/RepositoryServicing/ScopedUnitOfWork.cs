@@ -4,6 +4,7 @@ namespace Solribex.Domain.Infrastructure.Database.RepositoryServicing;
 using System;
 using System.Data.Common;
 using System.Threading.Tasks;
+using Solribex.Domain.Model;
 using Solribex.Infrastructure.Database.DataAccess;
 using Solribex.Infrastructure.Database.RepositoryServicing;
 

@@ -3,7 +3,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.ModuloVersionamento.Agre
 
 using System.Threading;
 using System.Threading.Tasks;
-using Solribex.Infrastructure.Database.RepositoryServicing;
+using Solribex.Domain.Model;
 
 public interface RepositorioLeituraVersao
 {

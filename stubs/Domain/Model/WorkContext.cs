@@ -1,5 +1,5 @@
 // Stand-in for the framework's work context: an open connection and its transaction, shared by the commands of one unit of work.
-namespace Solribex.Infrastructure.Database.RepositoryServicing;
+namespace Solribex.Domain.Model;
 
 using System.Data.Common;
 using Solribex.Infrastructure.Database.DataAccess;

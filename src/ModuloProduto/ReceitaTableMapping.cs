@@ -1,0 +1,37 @@
+using System.Collections.Generic;
+using System.Data;
+using Solribex.Infrastructure.Database.DataMapping;
+
+namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloProduto
+{
+    /// <summary>
+    /// Table mapping for recipes, with an id key, a name and a version column for optimistic
+    /// locking. The items of a recipe are kept in the table of ItemReceitaTableMapping.
+    /// </summary>
+    public sealed class ReceitaTableMapping : IndexedTableMapping
+    {
+        public const string TableName = "recipe";
+        public const string Identidade = "idrecipe";
+        public const string Nome = "name";
+        public const string Version = "version";
+
+        public ReceitaTableMapping() :
+            base(TableName, ColumnsIterator(), ColumnGroupsIterator())
+        {
+        }
+
+        private static IEnumerable<ColumnInfo> ColumnsIterator()
+        {
+            yield return new ColumnInfo(Identidade, DbType.Int32, true, false, false, true);
+            yield return new ColumnInfo(Nome, DbType.String, false, true, false, true);
+            yield return new ColumnInfo(Version, DbType.Int32, false, false, false, true);
+        }
+
+        private static TableMappingColumnGroups ColumnGroupsIterator()
+        {
+            return new TableMappingColumnGroups()
+                .AddNameColumn(Nome)
+                .AddVersionColumn(Version);
+        }
+    }
+}
