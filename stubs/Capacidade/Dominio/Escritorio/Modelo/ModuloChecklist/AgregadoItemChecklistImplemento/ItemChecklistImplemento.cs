@@ -1,4 +1,4 @@
-// Stand-in for the domain's item of a implement checklist.
+// Stand-in for the domain's item of an implement checklist.
 namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.ModuloChecklist.AgregadoItemChecklistImplemento;
 
 using Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloChecklist;
