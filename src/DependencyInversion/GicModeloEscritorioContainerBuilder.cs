@@ -27,7 +27,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
             // yield return new ModuloContratoContainerBuilder(); // not yet in the build
             yield return new ModuloEmpresaContainerBuilder();
             // yield return new ModuloEventoContainerBuilder(); // not yet in the build
-            // yield return new ModuloLocalContainerBuilder(); // not yet in the build
+            yield return new ModuloLocalContainerBuilder();
             // yield return new ModuloMissaoContainerBuilder(); // not yet in the build
             yield return new ModuloPessoaContainerBuilder();
             // yield return new ModuloPlanejamentoContainerBuilder(); // not yet in the build

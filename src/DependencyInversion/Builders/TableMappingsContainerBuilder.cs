@@ -6,7 +6,7 @@ using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloCheckli
 // using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloContrato; // not yet in the build
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEmpresa;
 // using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEvento; // not yet in the build
-// using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloLocal; // not yet in the build
+using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloLocal;
 // using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloMissao; // not yet in the build
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloPessoa;
 // using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloPlanejamento; // not yet in the build
@@ -44,7 +44,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
 				// .Concat(RegisterModuloContrato()) // not yet in the build
 				.Concat(RegisterModuloEmpresa())
 				// .Concat(RegisterModuloEvento()) // not yet in the build
-				// .Concat(RegisterModuloLocal()) // not yet in the build
+				.Concat(RegisterModuloLocal())
 				// .Concat(RegisterModuloMissao()) // not yet in the build
 				.Concat(RegisterModuloPessoa())
 				// .Concat(RegisterModuloPlanejamento()) // not yet in the build
@@ -116,15 +116,15 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
 			// yield return CreateSingleton<EventoSensorTableMapping>(); // not yet in the build
 		// } // not yet in the build
 
-		// private static IEnumerable<ContainerRegistration> RegisterModuloLocal() // not yet in the build
-		// { // not yet in the build
-			// yield return CreateSingleton<FazendaTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<AssociacaoFazendaResponsavelTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<BlocoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<AssociacaoBlocoResponsavelTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<TalhaoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<AssociacaoTalhaoResponsavelTableMapping>(); // not yet in the build
-		// } // not yet in the build
+		private static IEnumerable<ContainerRegistration> RegisterModuloLocal()
+		{
+			yield return CreateSingleton<FazendaTableMapping>();
+			yield return CreateSingleton<AssociacaoFazendaResponsavelTableMapping>();
+			yield return CreateSingleton<BlocoTableMapping>();
+			yield return CreateSingleton<AssociacaoBlocoResponsavelTableMapping>();
+			yield return CreateSingleton<TalhaoTableMapping>();
+			yield return CreateSingleton<AssociacaoTalhaoResponsavelTableMapping>();
+		}
 
 		// private static IEnumerable<ContainerRegistration> RegisterModuloMissao() // not yet in the build
 		// { // not yet in the build

@@ -28,7 +28,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloLoc
             yield return new DbParameterDefinition(TalhaoTableMapping.Bloco, value.Bloco.Valor);
             yield return new DbParameterDefinition(TalhaoTableMapping.Nome, value.Nome.Valor);
             yield return new DbParameterDefinition(TalhaoTableMapping.Area, value.Area?.Value);
-            yield return new DbParameterDefinition(TalhaoTableMapping.Contorno, value.Contorno?.Valor.ToArray());
+            yield return new DbParameterDefinition(TalhaoTableMapping.Contorno, value.Contorno?.Valor == null ? null : value.Contorno.Valor.ToArray());
         }
         public IEnumerable<DbParameterDefinition> ToDbParameters(TalhaoSnapshot value) {
             return this.ToDbParameters((Talhao)value);

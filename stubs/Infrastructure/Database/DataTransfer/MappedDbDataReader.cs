@@ -20,6 +20,10 @@ public sealed class MappedDbDataReader(DbDataReader reader)
 
     public float GetFloat(string column) => reader.GetFloat(reader.GetOrdinal(column));
 
+    public float? GetNullableFloat(string column) => this.IsNull(column) ? null : this.GetFloat(column);
+
+    public byte[] GetBytes(string column) => this.IsNull(column) ? null : reader.GetFieldValue<byte[]>(reader.GetOrdinal(column));
+
     public bool GetBoolean(string column) => reader.GetBoolean(reader.GetOrdinal(column));
 
     public EntityVersion GetEntityVersion(string column) => new(this.GetInt32(column));
