@@ -11,7 +11,7 @@ using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloLocal;
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloPessoa;
 // using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloPlanejamento; // not yet in the build
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloProduto;
-// using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloVeiculo; // not yet in the build
+using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloVeiculo;
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloVersionamento;
 using Solribex.Infrastructure.DependencyInversion;
 
@@ -49,7 +49,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
 				.Concat(RegisterModuloPessoa())
 				// .Concat(RegisterModuloPlanejamento()) // not yet in the build
 				.Concat(RegisterModuloProduto())
-				// .Concat(RegisterModuloVeiculo()) // not yet in the build
+				.Concat(RegisterModuloVeiculo())
 				// .Concat(RegisterModuloConfiguracaoOperacao()) // not yet in the build
 				.Concat(RegisterModuloVersionamento());
 
@@ -164,14 +164,14 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
 			yield return CreateSingleton<TipoProdutoTableMapping>();
 		}
 
-		// private static IEnumerable<ContainerRegistration> RegisterModuloVeiculo() // not yet in the build
-		// { // not yet in the build
-			// yield return CreateSingleton<DispositivoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<FrotaTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<AssociacaoFrotaResponsavelTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<RegistroFrenteTrabalhoVeiculoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<VeiculoTableMapping>(); // not yet in the build
-		// } // not yet in the build
+		private static IEnumerable<ContainerRegistration> RegisterModuloVeiculo()
+		{
+			yield return CreateSingleton<DispositivoTableMapping>();
+			yield return CreateSingleton<FrotaTableMapping>();
+			yield return CreateSingleton<AssociacaoFrotaResponsavelTableMapping>();
+			yield return CreateSingleton<RegistroFrenteTrabalhoVeiculoTableMapping>();
+			yield return CreateSingleton<VeiculoTableMapping>();
+		}
 
 		// private static IEnumerable<ContainerRegistration> RegisterModuloConfiguracaoOperacao() // not yet in the build
 		// { // not yet in the build

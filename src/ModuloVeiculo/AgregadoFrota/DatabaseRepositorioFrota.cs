@@ -14,7 +14,6 @@ using Solribex.Infrastructure.Database.RepositoryServicing;
 using Solribex.Infrastructure.Database.RepositoryServicing.Factories;
 using Solribex.Infrastructure.IdentityGeneration;
 using Solribex.Validation;
-using static Solribex.Domain.Infrastructure.Database.WorkContextExtensions;
 
 namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloVeiculo.AgregadoFrota
 {

@@ -4,7 +4,6 @@ using Solribex.Dominio.Infraestrutura.BancoDados;
 using Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloVeiculo;
 using Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloEmpresa;
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.ModuloVeiculo.AgregadoVeiculo;
-using Solribex.Capacidade.Dominio.Estrutura.Modelo.Infraestrutura.ModuloVeiculo.AgregadoVeiculo;
 using Solribex.Dominio.Modelo;
 using Solribex.Domain.Model;
 using Solribex.Domain.Infrastructure.Database;

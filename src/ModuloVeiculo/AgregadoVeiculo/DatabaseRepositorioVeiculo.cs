@@ -17,9 +17,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloVei
     using Solribex.Infrastructure.Database.RepositoryServicing;
     using Solribex.Infrastructure.IdentityGeneration;
     using Solribex.Infrastructure.Database.RepositoryServicing.Communication;
-    using Solribex.Infrastructure.Database.RepositoryServicing.Communication.EncoderProviders;
     using System.Threading;
-    using Solribex.Infrastructure.Database.DataTransfer.Ado;
     using Solribex.Domain.Infrastructure.Database.RepositoryServicing.Factories;
     using System;
 

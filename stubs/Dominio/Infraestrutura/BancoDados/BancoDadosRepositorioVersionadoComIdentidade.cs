@@ -1,4 +1,4 @@
-// Stand-in for the framework's base repository of a versioned entity with a generated identity: create table, exists, add, restore, save and remove.
+// Stand-in for the framework's base repository of a versioned entity with a generated identity: add, restore, save and remove.
 namespace Solribex.Dominio.Infraestrutura.BancoDados;
 
 using System.Threading;
@@ -7,28 +7,23 @@ using Solribex.Domain.Infrastructure.Database;
 using Solribex.Domain.Infrastructure.Database.RepositoryServicing.Factories;
 using Solribex.Domain.Infrastructure.IdentityGeneration;
 using Solribex.Domain.Model;
-using Solribex.Dominio.Aplicacao.Versionamento;
 using Solribex.Infrastructure.Database.DataAccess;
 using Solribex.Infrastructure.Database.RepositoryServicing;
 using Solribex.Infrastructure.Database.RepositoryServicing.Factories;
 using Solribex.Infrastructure.IdentityGeneration;
 using Solribex.Validation;
 
-public abstract class BancoDadosRepositorioVersionadoComIdentidade<TEntity, TSnapshot, TId> : RepositorioInicializavel
+public abstract class BancoDadosRepositorioVersionadoComIdentidade<TEntity, TSnapshot, TId> : BancoDadosRepositorio<TEntity, TId>
     where TEntity : class
     where TSnapshot : class, TEntity, OptimisticallyLocked
 {
-    private readonly RepositoryCommand<Void> createTableCommand;
-    private readonly RepositoryQuery<TId, bool> existsQuery;
-
     protected BancoDadosRepositorioVersionadoComIdentidade(Int32IdentityGenerator<ByTypeIdentityScope<TEntity>> identityGenerator,
         CreateTableFactory<TEntity> createTableFactory, ExistsFactory<TEntity, TId> existsFactory, InsertOneEntityFactory<TEntity> insertOneFactory,
         FindOneEntityFactory<TSnapshot, TId> findOneFactory, UpdateOneEntityFactory<TSnapshot> updateOneFactory,
         DeleteOneEntityFactory<TSnapshot, TId> deleteOneFactory, ConnectionManager connectionManager)
+        : base(createTableFactory, existsFactory)
     {
         this.IdentityGenerator = identityGenerator;
-        this.createTableCommand = createTableFactory.Create();
-        this.existsQuery = existsFactory.Create();
         this.InsertCommand = insertOneFactory.Create();
         this.FindOneQuery = findOneFactory.Create();
         this.UpdateCommand = updateOneFactory.Create();
@@ -48,10 +43,6 @@ public abstract class BancoDadosRepositorioVersionadoComIdentidade<TEntity, TSna
 
     protected RepositoryCommand<TSnapshot> DeleteCommand { get; }
 
-    public virtual Task Initialize(CancellationToken cancellationToken = default) => this.createTableCommand.Execute(cancellationToken);
-
-    public Task<bool> Existe(TId identidade, CancellationToken cancellationToken = default) => this.existsQuery.Execute(identidade, cancellationToken);
-
     public virtual Task Adicionar(TEntity entidade, WorkContext context = null) =>
         this.InsertCommand.Execute(Requires.NotNull(entidade, nameof(entidade)), context);
 
@@ -69,6 +60,4 @@ public abstract class BancoDadosRepositorioVersionadoComIdentidade<TEntity, TSna
         Verify.Operation(Requires.NotNull(entidade, nameof(entidade)) is TSnapshot, "Only an entity that was added and restored can be removed.");
         return this.DeleteCommand.Execute((TSnapshot)entidade, context);
     }
-
-    Task RepositorioInicializavel.CriarEstrutura(CancellationToken cancellationToken) => this.Initialize(cancellationToken);
 }

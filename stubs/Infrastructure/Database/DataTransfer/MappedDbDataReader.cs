@@ -16,6 +16,8 @@ public sealed class MappedDbDataReader(DbDataReader reader)
 
     public int GetInt32(string column) => reader.GetInt32(reader.GetOrdinal(column));
 
+    public int? GetNullableInt32(string column) => this.IsNull(column) ? null : this.GetInt32(column);
+
     public long GetInt64(string column) => reader.GetInt64(reader.GetOrdinal(column));
 
     public float GetFloat(string column) => reader.GetFloat(reader.GetOrdinal(column));

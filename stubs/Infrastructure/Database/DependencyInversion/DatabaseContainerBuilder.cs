@@ -17,6 +17,8 @@ public sealed class DatabaseContainerBuilder(string connectionString) : Containe
         services.AddSingleton<BuilderTemplate>();
         services.AddSingleton(typeof(CreateTableFactory<>));
         services.AddSingleton(typeof(InsertOneFactory<>));
+        services.AddSingleton(typeof(FindOneFactory<,>));
+        services.AddSingleton(typeof(UpdateOneFactory<>));
         services.AddSingleton(typeof(DeleteOneFactory<,>));
         services.AddSingleton(typeof(ExistsFactory<,>));
         services.AddSingleton(typeof(NameExistsFactory<>));
