@@ -15,7 +15,7 @@ public sealed class ModuloLocalTests
 
     private static Geometria Contorno() => new([0x01, 0x00, 0xFF, 0x7F]);
 
-    private static string Bytes(Geometria contorno) => contorno == null ? null : Convert.ToHexString(contorno.Valor.ToArray());
+    private static string Bytes(Geometria contorno) => Convert.ToHexString(contorno.Valor.ToArray());
 
     [Fact]
     public async Task Fazenda_OfAStoredCompany_AddRestoreSaveRemove_WithAreaBoundaryAndResponsiblePeople()
