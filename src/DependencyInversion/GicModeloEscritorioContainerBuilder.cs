@@ -22,7 +22,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
         {
             yield return new TableMappingsContainerBuilder();
             yield return new DatabaseMappingContainerBuilder();
-            // yield return new ModuloAtividadeContainerBuilder(); // not yet in the build
+            yield return new ModuloAtividadeContainerBuilder();
             yield return new ModuloChecklistContainerBuilder();
             // yield return new ModuloContratoContainerBuilder(); // not yet in the build
             yield return new ModuloEmpresaContainerBuilder();

@@ -19,7 +19,7 @@ public sealed class AplicativoTableMapping : IndexedTableMapping
 
     public const string Version = "version";
 
-    public AplicativoTableMapping() : base(TableName, ColumnsIterator(), ColumnGroupsIterator(), null)
+    public AplicativoTableMapping() : base(TableName, ColumnsIterator(), ColumnGroupsIterator())
     {
     }
 

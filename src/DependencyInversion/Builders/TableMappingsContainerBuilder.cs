@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-// using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloAtividade; // not yet in the build
+using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloAtividade;
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloChecklist;
 // using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloConfiguracaoOperacao; // not yet in the build
 // using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloContrato; // not yet in the build
@@ -39,7 +39,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
 		/// </summary>
 		private static IEnumerable<ContainerRegistration> GetRegistrations()
 			=> Enumerable.Empty<ContainerRegistration>()
-				// .Concat(RegisterModuloAtividade()) // not yet in the build
+				.Concat(RegisterModuloAtividade())
 				.Concat(RegisterModuloChecklist())
 				// .Concat(RegisterModuloContrato()) // not yet in the build
 				.Concat(RegisterModuloEmpresa())
@@ -57,24 +57,24 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
 		/// Iterator method: nothing is created until the base builder enumerates the sequence, and
 		/// each enumeration yields fresh registration objects.
 		/// </summary>
-		// private static IEnumerable<ContainerRegistration> RegisterModuloAtividade() // not yet in the build
-		// { // not yet in the build
-			// yield return CreateSingleton<AplicativoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<AtividadeTableMapping>(); // not yet in the build
-			// // Responsible-person links reuse one generic mapping shape, so each association // not yet in the build
-			// // mapping must have exactly one column pointing at the person table and one at the // not yet in the build
-			// // monitored record. // not yet in the build
-			// yield return CreateSingleton<AssociacaoAtividadeResponsavelTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<ImplementoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<OperacaoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<AssociacaoOperacaoResponsavelTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<ImplementoOperacaoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<TipoImplementoAtividadeTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<FrotaAtividadeTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<ReceitaOperacaoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<TipoAtividadeTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<TipoImplementoTableMapping>(); // not yet in the build
-		// } // not yet in the build
+		private static IEnumerable<ContainerRegistration> RegisterModuloAtividade()
+		{
+			yield return CreateSingleton<AplicativoTableMapping>();
+			yield return CreateSingleton<AtividadeTableMapping>();
+			// Responsible-person links reuse one generic mapping shape, so each association
+			// mapping must have exactly one column pointing at the person table and one at the
+			// monitored record.
+			yield return CreateSingleton<AssociacaoAtividadeResponsavelTableMapping>();
+			yield return CreateSingleton<ImplementoTableMapping>();
+			yield return CreateSingleton<OperacaoTableMapping>();
+			yield return CreateSingleton<AssociacaoOperacaoResponsavelTableMapping>();
+			yield return CreateSingleton<ImplementoOperacaoTableMapping>();
+			yield return CreateSingleton<TipoImplementoAtividadeTableMapping>();
+			yield return CreateSingleton<FrotaAtividadeTableMapping>();
+			yield return CreateSingleton<ReceitaOperacaoTableMapping>();
+			yield return CreateSingleton<TipoAtividadeTableMapping>();
+			yield return CreateSingleton<TipoImplementoTableMapping>();
+		}
 
 		private static IEnumerable<ContainerRegistration> RegisterModuloChecklist()
 		{

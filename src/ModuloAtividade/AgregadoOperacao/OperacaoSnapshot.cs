@@ -19,13 +19,9 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloAti
 			: base(identidade, identidadeAtividade, nome, recomendacao)
 		{
 			Version = version;
-			// responsaveisSnapshot is still null here, so this sets it to an empty array;
-			// ResponsaveisOriginais is therefore never null, even before RestaurarResponsaveis
-			// runs.
-			responsaveisSnapshot = responsaveisSnapshot.OrEmptyIfNull();
 		}
 
-		public IEnumerable<IdentidadePessoa> ResponsaveisOriginais => responsaveisSnapshot!;
+		public IEnumerable<IdentidadePessoa> ResponsaveisOriginais => responsaveisSnapshot.OrEmptyIfNull();
 		
 		public EntityVersion Version { get; }
 		

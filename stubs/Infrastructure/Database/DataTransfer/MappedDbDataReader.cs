@@ -3,7 +3,6 @@ namespace Solribex.Infrastructure.Database.DataTransfer;
 
 using System.Data;
 using System.Data.Common;
-using Solribex.Domain.Model;
 
 public sealed class MappedDbDataReader(DbDataReader reader)
 {
@@ -27,6 +26,4 @@ public sealed class MappedDbDataReader(DbDataReader reader)
     public byte[] GetBytes(string column) => this.IsNull(column) ? null : reader.GetFieldValue<byte[]>(reader.GetOrdinal(column));
 
     public bool GetBoolean(string column) => reader.GetBoolean(reader.GetOrdinal(column));
-
-    public EntityVersion GetEntityVersion(string column) => new(this.GetInt32(column));
 }

@@ -21,7 +21,8 @@ public sealed class UpdateOneEntityFactory<TSnapshot>(ModelTableMappingProvider<
         {
             DbParameterDefinition[] parameters = [.. adapter.ToDbParameters(snapshot), new DbParameterDefinition(version, snapshot.Version.Value)];
             string assignments = builderTemplate.Equalities(parameters.Select(p => p.Name).Where(name => name != version && !keys.Contains(name)), ", ");
-            return ($"UPDATE {builderTemplate.QuoteIdentifier(mapping.TableName)} SET {assignments}, " +
+            // A row with no column besides its key and version only moves its version on.
+            return ($"UPDATE {builderTemplate.QuoteIdentifier(mapping.TableName)} SET {(assignments.Length == 0 ? "" : assignments + ", ")}" +
                 $"{builderTemplate.QuoteIdentifier(version)} = {builderTemplate.QuoteIdentifier(version)} + 1 " +
                 $"WHERE {builderTemplate.Equalities([.. keys, version], " AND ")}", parameters);
         }, locked: true);
