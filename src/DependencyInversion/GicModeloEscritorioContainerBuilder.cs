@@ -30,7 +30,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
             yield return new ModuloLocalContainerBuilder();
             // yield return new ModuloMissaoContainerBuilder(); // not yet in the build
             yield return new ModuloPessoaContainerBuilder();
-            // yield return new ModuloPlanejamentoContainerBuilder(); // not yet in the build
+            yield return new ModuloPlanejamentoContainerBuilder();
             yield return new ModuloProdutoContainerBuilder();
             yield return new ModuloVeiculoContainerBuilder();
             // yield return new ModuloConfiguracaoOperacaoContainerBuilder(); // not yet in the build

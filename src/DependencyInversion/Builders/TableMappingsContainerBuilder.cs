@@ -9,7 +9,7 @@ using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEmpresa
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloLocal;
 // using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloMissao; // not yet in the build
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloPessoa;
-// using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloPlanejamento; // not yet in the build
+using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloPlanejamento;
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloProduto;
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloVeiculo;
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloVersionamento;
@@ -47,7 +47,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
 				.Concat(RegisterModuloLocal())
 				// .Concat(RegisterModuloMissao()) // not yet in the build
 				.Concat(RegisterModuloPessoa())
-				// .Concat(RegisterModuloPlanejamento()) // not yet in the build
+				.Concat(RegisterModuloPlanejamento())
 				.Concat(RegisterModuloProduto())
 				.Concat(RegisterModuloVeiculo())
 				// .Concat(RegisterModuloConfiguracaoOperacao()) // not yet in the build
@@ -139,21 +139,21 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
 			yield return CreateSingleton<PessoaTableMapping>();
 		}
 
-		// private static IEnumerable<ContainerRegistration> RegisterModuloPlanejamento() // not yet in the build
-		// { // not yet in the build
-			// // Here the association mapping is listed before the mapping of the record it refers // not yet in the build
-			// // to; registration order within a module is not relied on by the shown code. // not yet in the build
-			// yield return CreateSingleton<AssociacaoPlanejamentoResponsavelTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<PlanejamentoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<FrenteTrabalhoPlanejamentoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<AssociacaoMicroPlanejamentoResponsavelTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<MicroPlanejamentoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<FrenteTrabalhoMicroPlanejamentoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<AssociacaoOrdemServicoResponsavelTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<OrdemServicoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<FrenteTrabalhoOrdemServicoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<MotoristaTableMapping>(); // not yet in the build
-		// } // not yet in the build
+		private static IEnumerable<ContainerRegistration> RegisterModuloPlanejamento()
+		{
+			// Here the association mapping is listed before the mapping of the record it refers
+			// to; registration order within a module is not relied on by the shown code.
+			yield return CreateSingleton<AssociacaoPlanejamentoResponsavelTableMapping>();
+			yield return CreateSingleton<PlanejamentoTableMapping>();
+			yield return CreateSingleton<FrenteTrabalhoPlanejamentoTableMapping>();
+			yield return CreateSingleton<AssociacaoMicroPlanejamentoResponsavelTableMapping>();
+			yield return CreateSingleton<MicroPlanejamentoTableMapping>();
+			yield return CreateSingleton<FrenteTrabalhoMicroPlanejamentoTableMapping>();
+			yield return CreateSingleton<AssociacaoOrdemServicoResponsavelTableMapping>();
+			yield return CreateSingleton<OrdemServicoTableMapping>();
+			yield return CreateSingleton<FrenteTrabalhoOrdemServicoTableMapping>();
+			yield return CreateSingleton<MotoristaTableMapping>();
+		}
 
 		private static IEnumerable<ContainerRegistration> RegisterModuloProduto()
 		{

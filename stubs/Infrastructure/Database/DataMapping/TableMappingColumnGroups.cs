@@ -16,12 +16,6 @@ public static class NamedModelColumnGroup
         groups with { NameColumn = column };
 }
 
-public static class ShortNamedModelColumnGroup
-{
-    public static TableMappingColumnGroups AddShortNameColumn(this TableMappingColumnGroups groups, string column) =>
-        groups with { ShortNameColumn = column };
-}
-
 public static class VersionedModelColumnGroup
 {
     public static TableMappingColumnGroups AddVersionColumn(this TableMappingColumnGroups groups, string column) =>

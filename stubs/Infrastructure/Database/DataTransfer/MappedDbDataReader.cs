@@ -1,6 +1,7 @@
 // Stand-in for the framework's data reader that reads the current row's columns by name.
 namespace Solribex.Infrastructure.Database.DataTransfer;
 
+using System;
 using System.Data;
 using System.Data.Common;
 
@@ -18,6 +19,8 @@ public sealed class MappedDbDataReader(DbDataReader reader)
     public int? GetNullableInt32(string column) => this.IsNull(column) ? null : this.GetInt32(column);
 
     public long GetInt64(string column) => reader.GetInt64(reader.GetOrdinal(column));
+
+    public DateTime GetDateTimeFromUnixTime(string column) => DateTimeTransform.FromUnixTimeMilliseconds(this.GetInt64(column));
 
     public float GetFloat(string column) => reader.GetFloat(reader.GetOrdinal(column));
 

@@ -22,6 +22,7 @@ public sealed class DatabaseContainerBuilder(string connectionString) : Containe
         services.AddSingleton(typeof(DeleteOneFactory<,>));
         services.AddSingleton(typeof(ExistsFactory<,>));
         services.AddSingleton(typeof(NameExistsFactory<>));
+        services.AddSingleton(typeof(ShortNameExistsFactory<>));
         services.AddSingleton(typeof(NonPagedFindAllWithDynamicCriteriaFactory<>));
         services.AddSingleton(typeof(CountAllByDynamicCriteriaFactory<>));
         services.AddSingleton(typeof(InsertOneEntityFactory<>));

@@ -9,10 +9,15 @@ using Solribex.Infrastructure.Database.Sql;
 public sealed class NameExistsFactory<T>(ModelTableMappingProvider<T> tableMappingProvider, ConnectionManager connectionManager,
     BuilderTemplate builderTemplate)
 {
-    public RepositoryQuery<string, bool> Create()
+    public RepositoryQuery<string, bool> Create() =>
+        Create(tableMappingProvider.TableMapping, tableMappingProvider.TableMapping.ColumnGroups.NameColumn, connectionManager, builderTemplate);
+
+    /// <summary>
+    /// The query that tells whether a value is stored in the given column of the mapping's table.
+    /// </summary>
+    internal static RepositoryQuery<string, bool> Create(TableMapping mapping, string column, ConnectionManager connectionManager,
+        BuilderTemplate builderTemplate)
     {
-        TableMapping mapping = tableMappingProvider.TableMapping;
-        string column = mapping.ColumnGroups.NameColumn;
         string sql = $"SELECT COUNT(*) FROM {builderTemplate.QuoteIdentifier(mapping.TableName)} WHERE {builderTemplate.Equalities([column], "")}";
         return new SqlRepositoryQuery<string, bool>(connectionManager, nome => (sql, [new DbParameterDefinition(column, nome)]), SqlReaders.Any);
     }
