@@ -4,20 +4,12 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.ModuloVeiculo.AgregadoRe
 using System.Threading;
 using System.Threading.Tasks;
 using Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloVeiculo;
-using Solribex.Domain.Model;
+using Solribex.Dominio.Modelo;
 
-public interface RepositorioLeituraRegistroFrenteTrabalhoVeiculo
+public interface RepositorioLeituraRegistroFrenteTrabalhoVeiculo : RepositorioLeituraEntidade<RegistroFrenteTrabalhoVeiculo, IdentidadeRegistroFrenteTrabalhoVeiculo>
 {
-    Task<RegistroFrenteTrabalhoVeiculo> Restaurar(IdentidadeRegistroFrenteTrabalhoVeiculo identidade, CancellationToken cancellationToken = default);
-
     Task<bool> Existe(IdentidadeRegistroFrenteTrabalhoVeiculo identidade, CancellationToken cancellationToken = default);
 }
 
-public interface RepositorioRegistroFrenteTrabalhoVeiculo : RepositorioLeituraRegistroFrenteTrabalhoVeiculo
-{
-    Task Adicionar(RegistroFrenteTrabalhoVeiculo registro, WorkContext context = null);
-
-    Task Salvar(RegistroFrenteTrabalhoVeiculo registro, WorkContext context = null);
-
-    Task Remover(RegistroFrenteTrabalhoVeiculo registro, WorkContext context = null);
-}
+public interface RepositorioRegistroFrenteTrabalhoVeiculo : RepositorioLeituraRegistroFrenteTrabalhoVeiculo,
+    RepositorioEntidade<RegistroFrenteTrabalhoVeiculo, IdentidadeRegistroFrenteTrabalhoVeiculo>;
