@@ -24,7 +24,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
             yield return new DatabaseMappingContainerBuilder();
             yield return new ModuloAtividadeContainerBuilder();
             yield return new ModuloChecklistContainerBuilder();
-            // yield return new ModuloContratoContainerBuilder(); // not yet in the build
+            yield return new ModuloContratoContainerBuilder();
             yield return new ModuloEmpresaContainerBuilder();
             // yield return new ModuloEventoContainerBuilder(); // not yet in the build
             yield return new ModuloLocalContainerBuilder();

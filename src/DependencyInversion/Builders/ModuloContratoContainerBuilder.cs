@@ -6,6 +6,10 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
     using Solribex.Infrastructure;
     using Solribex.Infrastructure.DependencyInversion;
     using DE = Solribex.Capacidade.Dominio.Escritorio;
+    using AgregadoContratoEstrategico = Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloContrato.AgregadoContratoEstrategico;
+    using AgregadoContratoTatico = Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloContrato.AgregadoContratoTatico;
+    using AgregadoContratoOperacional = Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloContrato.AgregadoContratoOperacional;
+    using AgregadoReceitaContratoOperacional = Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloContrato.AgregadoReceitaContratoOperacional;
 
     /// <summary>
     /// Cria os componentes do módulo Contrato.

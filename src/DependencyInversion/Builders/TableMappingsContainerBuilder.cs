@@ -3,7 +3,7 @@ using System.Linq;
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloAtividade;
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloChecklist;
 // using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloConfiguracaoOperacao; // not yet in the build
-// using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloContrato; // not yet in the build
+using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloContrato;
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEmpresa;
 // using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEvento; // not yet in the build
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloLocal;
@@ -41,7 +41,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
 			=> Enumerable.Empty<ContainerRegistration>()
 				.Concat(RegisterModuloAtividade())
 				.Concat(RegisterModuloChecklist())
-				// .Concat(RegisterModuloContrato()) // not yet in the build
+				.Concat(RegisterModuloContrato())
 				.Concat(RegisterModuloEmpresa())
 				// .Concat(RegisterModuloEvento()) // not yet in the build
 				.Concat(RegisterModuloLocal())
@@ -84,13 +84,13 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
 			yield return CreateSingleton<ChecklistVeiculoTableMapping>();
 		}
 
-		// private static IEnumerable<ContainerRegistration> RegisterModuloContrato() // not yet in the build
-		// { // not yet in the build
-			// yield return CreateSingleton<ContratoEstrategicoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<ContratoTaticoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<ContratoOperacionalTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<ReceitaContratoOperacionalTableMapping>(); // not yet in the build
-		// } // not yet in the build
+		private static IEnumerable<ContainerRegistration> RegisterModuloContrato()
+		{
+			yield return CreateSingleton<ContratoEstrategicoTableMapping>();
+			yield return CreateSingleton<ContratoTaticoTableMapping>();
+			yield return CreateSingleton<ContratoOperacionalTableMapping>();
+			yield return CreateSingleton<ReceitaContratoOperacionalTableMapping>();
+		}
 
 		private static IEnumerable<ContainerRegistration> RegisterModuloEmpresa()
 		{

@@ -19,11 +19,11 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloCon
         public ContratoTaticoSnapshot FromDataReader(MappedDbDataReader reader)
         {
             var identidade = new IdentidadeContratoTatico(
-                microPlanejamento: new Estrutura.Modelo.ModuloPlanejamento.IdentidadeMicroPlanejamento(
-                    valor: reader.GetInt32("idmicroplanning")),
+                new Estrutura.Modelo.ModuloPlanejamento.IdentidadeMicroPlanejamento(
+                    reader.GetInt32("idmicroplanning")),
 
-                atividade: new Estrutura.Modelo.ModuloAtividade.IdentidadeAtividade(
-                    valor: reader.GetInt32("idactivity")));
+                new Estrutura.Modelo.ModuloAtividade.IdentidadeAtividade(
+                    reader.GetInt32("idactivity")));
 
             // The name may be null in storage; a null name gives the default value instead of an
             // entity name.
@@ -36,7 +36,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloCon
                 reader.GetDateTimeFromNullableUnixTime("startdate"),
                 reader.GetDateTimeFromNullableUnixTime("enddate"),
                 reader.GetBoolean("isopen"),
-                reader.GetEntityVersion());
+                reader.GetEntityVersion("version"));
         }
 
         public IEnumerable<DbParameterDefinition> ToDbParameters(IdentidadeContratoTatico value)

@@ -23,15 +23,15 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloCon
             // The identity is built from all three key columns; each must be non-null or GetInt32
             // fails.
             var identidade = new IdentidadeReceitaContratoOperacional(
-                receita: new Estrutura.Modelo.ModuloProduto.IdentidadeReceita(
-                    valor: reader.GetInt32("idrecipe")),
+                new Estrutura.Modelo.ModuloProduto.IdentidadeReceita(
+                    reader.GetInt32("idrecipe")),
 
-                contratoOperacional: new IdentidadeContratoOperacional(
-                    ordemServico: new Estrutura.Modelo.ModuloPlanejamento.IdentidadeOrdemServico(
-                        valor: reader.GetInt32("idorderservice")),
+                new IdentidadeContratoOperacional(
+                    new Estrutura.Modelo.ModuloPlanejamento.IdentidadeOrdemServico(
+                        reader.GetInt32("idorderservice")),
 
-                    operacao: new Estrutura.Modelo.ModuloAtividade.IdentidadeOperacao(
-                        valor: reader.GetInt32("idoperation"))));
+                    new Estrutura.Modelo.ModuloAtividade.IdentidadeOperacao(
+                        reader.GetInt32("idoperation"))));
 
             // Dosage and total are read as nullable floats even though the columns are declared
             // Double.
@@ -45,7 +45,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloCon
                 numeroControlador is null ? default : new Estrutura.Modelo.NumeroControladorConfiguracao(numeroControlador.Value),
                 dosagem is null ? default : new Estrutura.Modelo.Dosagem(dosagem.Value),
                 totalProduto is null ? default : new QuantidadeProduto(totalProduto.Value),
-                reader.GetEntityVersion());
+                reader.GetEntityVersion("version"));
         }
 
         public IEnumerable<DbParameterDefinition> ToDbParameters(IdentidadeReceitaContratoOperacional value)

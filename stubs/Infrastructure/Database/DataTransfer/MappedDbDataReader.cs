@@ -14,6 +14,8 @@ public sealed class MappedDbDataReader(DbDataReader reader)
     public string GetNotNullString(string column) =>
         this.GetString(column) ?? throw new DataException($"Column {column} is null.");
 
+    public short? GetNullableInt16(string column) => this.IsNull(column) ? null : reader.GetInt16(reader.GetOrdinal(column));
+
     public int GetInt32(string column) => reader.GetInt32(reader.GetOrdinal(column));
 
     public int? GetNullableInt32(string column) => this.IsNull(column) ? null : this.GetInt32(column);
@@ -22,11 +24,19 @@ public sealed class MappedDbDataReader(DbDataReader reader)
 
     public DateTime GetDateTimeFromUnixTime(string column) => DateTimeTransform.FromUnixTimeMilliseconds(this.GetInt64(column));
 
+    public DateTime? GetDateTimeFromNullableUnixTime(string column) => this.IsNull(column) ? null : this.GetDateTimeFromUnixTime(column);
+
     public float GetFloat(string column) => reader.GetFloat(reader.GetOrdinal(column));
 
     public float? GetNullableFloat(string column) => this.IsNull(column) ? null : this.GetFloat(column);
 
     public byte[] GetBytes(string column) => this.IsNull(column) ? null : reader.GetFieldValue<byte[]>(reader.GetOrdinal(column));
+
+    public object GetValue(string column, Type type)
+    {
+        var value = this.IsNull(column) ? null : reader.GetValue(reader.GetOrdinal(column));
+        return value is null || type.IsInstanceOfType(value) ? value : Convert.ChangeType(value, type);
+    }
 
     public bool GetBoolean(string column) => reader.GetBoolean(reader.GetOrdinal(column));
 }

@@ -1,4 +1,4 @@
-// Stand-in for the domain's product and its unit.
+// Stand-in for the domain's product, its unit and a quantity of it.
 namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.ModuloProduto.AgregadoProduto;
 
 using Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloProduto;
@@ -16,3 +16,5 @@ public class Produto(IdentidadeProduto identidade, IdentidadeTipoProduto tipoPro
 }
 
 public sealed record UnidadeProduto(string Valor);
+
+public sealed record QuantidadeProduto(float Valor);
