@@ -27,4 +27,26 @@ internal static class CicloEntidade
         Assert.False(await existe(identidade));
         Assert.Null(await repositorio.Restaurar(identidade));
     }
+
+    /// <summary>
+    /// The job of a repository of named entities with a period, known by an identity the caller
+    /// builds: the whole cycle on an open one with a name and both dates; a closed one without them
+    /// comes back without them; the name is looked up.
+    /// </summary>
+    public static async Task PorIdentidadeComPeriodo<TRepositorio, TEntidade, TIdentidade>(BancoDadosTeste banco, TRepositorio repositorio,
+        Func<TIdentidade, Task<bool>> existe, TIdentidade identidade, TIdentidade outra, Func<TIdentidade, NomeEntidade, DateTime?, DateTime?, bool, TEntidade> criar,
+        Func<TEntidade, object> campos, string tabela)
+        where TRepositorio : RepositorioEntidade<TEntidade, TIdentidade>, RepositorioLeituraEntidadeNomeada<TEntidade, TIdentidade>
+    {
+        var nome = new NomeEntidade("Safra 2026");
+        var inicio = new DateTime(2026, 3, 14, 8, 30, 15, 250, DateTimeKind.Utc);
+        await PorIdentidade(banco, repositorio, existe, identidade, outra, criar(identidade, nome, inicio, inicio.AddDays(90), true), campos, tabela);
+
+        TEntidade semNome = criar(outra, null, null, null, false);
+        await repositorio.Adicionar(semNome);
+        Assert.Equal(campos(semNome), campos(await repositorio.Restaurar(outra)));
+        Assert.False(await repositorio.NomeExiste(nome));
+        await repositorio.Adicionar(criar(identidade, nome, null, null, true));
+        Assert.True(await repositorio.NomeExiste(nome));
+    }
 }

@@ -14,8 +14,6 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Tests;
 
 public sealed class ModuloContratoTests
 {
-    private static readonly NomeEntidade Nome = new("Safra 2026");
-
     private static readonly IdentidadeContratoOperacional Contrato = new(new IdentidadeOrdemServico(2), new IdentidadeOperacao(3));
 
     [Fact]
@@ -24,7 +22,7 @@ public sealed class ModuloContratoTests
         using var banco = await BancoDadosTeste.ComEstrutura();
         var identidade = new IdentidadeContratoEstrategico(new IdentidadePlanejamento(2), new IdentidadeTipoAtividade(3));
         var repositorio = banco.Obter<RepositorioContratoEstrategico>();
-        await CicloContrato(banco, repositorio, id => repositorio.Existe(id), identidade, identidade with { TipoAtividade = new IdentidadeTipoAtividade(4) },
+        await CicloEntidade.PorIdentidadeComPeriodo(banco, repositorio, id => repositorio.Existe(id), identidade, identidade with { TipoAtividade = new IdentidadeTipoAtividade(4) },
             (id, nome, inicio, fim, aberto) => new ContratoEstrategico(id, nome, inicio, fim, aberto),
             contrato => (contrato.Identidade, contrato.Nome, contrato.DataInicio, contrato.DataFim, contrato.EstaAberto), "strategiccontract");
     }
@@ -35,7 +33,7 @@ public sealed class ModuloContratoTests
         using var banco = await BancoDadosTeste.ComEstrutura();
         var identidade = new IdentidadeContratoTatico(new IdentidadeMicroPlanejamento(2), new IdentidadeAtividade(3));
         var repositorio = banco.Obter<RepositorioContratoTatico>();
-        await CicloContrato(banco, repositorio, id => repositorio.Existe(id), identidade, identidade with { Atividade = new IdentidadeAtividade(4) },
+        await CicloEntidade.PorIdentidadeComPeriodo(banco, repositorio, id => repositorio.Existe(id), identidade, identidade with { Atividade = new IdentidadeAtividade(4) },
             (id, nome, inicio, fim, aberto) => new ContratoTatico(id, nome, inicio, fim, aberto),
             contrato => (contrato.Identidade, contrato.Nome, contrato.DataInicio, contrato.DataFim, contrato.EstaAberto), "tacticalcontract");
     }
@@ -48,7 +46,7 @@ public sealed class ModuloContratoTests
     {
         using var banco = await BancoDadosTeste.ComEstrutura();
         var repositorio = banco.Obter<RepositorioContratoOperacional>();
-        await CicloContrato(banco, repositorio, id => repositorio.Existe(id), Contrato, Contrato with { Operacao = new IdentidadeOperacao(4) },
+        await CicloEntidade.PorIdentidadeComPeriodo(banco, repositorio, id => repositorio.Existe(id), Contrato, Contrato with { Operacao = new IdentidadeOperacao(4) },
             (id, nome, inicio, fim, aberto) => new ContratoOperacional(id, nome, inicio, fim, aberto, nome is null ? null : new byte[] { 1, 2, 250 }),
             contrato => (contrato.Identidade, contrato.Nome, contrato.DataInicio, contrato.DataFim, contrato.EstaAberto,
                 contrato.MapaAplicacao is byte[] mapa ? Convert.ToHexString(mapa) : null), "operationalcontract");
@@ -73,25 +71,5 @@ public sealed class ModuloContratoTests
         var semValores = new ReceitaContratoOperacional(identidade, null, null, null);
         await repositorio.Adicionar(semValores);
         Assert.Equal(campos(semValores), campos(await repositorio.Restaurar(identidade)));
-    }
-
-    /// <summary>
-    /// The job of a contract repository: the whole cycle on an open contract with a name and both
-    /// dates; a closed one without them comes back without them; the name is looked up.
-    /// </summary>
-    private static async Task CicloContrato<TRepositorio, TContrato, TIdentidade>(BancoDadosTeste banco, TRepositorio repositorio,
-        Func<TIdentidade, Task<bool>> existe, TIdentidade identidade, TIdentidade outra, Func<TIdentidade, NomeEntidade, DateTime?, DateTime?, bool, TContrato> criar,
-        Func<TContrato, object> campos, string tabela)
-        where TRepositorio : RepositorioEntidade<TContrato, TIdentidade>, RepositorioLeituraEntidadeNomeada<TContrato, TIdentidade>
-    {
-        var inicio = new DateTime(2026, 3, 14, 8, 30, 15, 250, DateTimeKind.Utc);
-        await CicloEntidade.PorIdentidade(banco, repositorio, existe, identidade, outra, criar(identidade, Nome, inicio, inicio.AddDays(90), true), campos, tabela);
-
-        TContrato semNome = criar(outra, null, null, null, false);
-        await repositorio.Adicionar(semNome);
-        Assert.Equal(campos(semNome), campos(await repositorio.Restaurar(outra)));
-        Assert.False(await repositorio.NomeExiste(Nome));
-        await repositorio.Adicionar(criar(identidade, Nome, null, null, true));
-        Assert.True(await repositorio.NomeExiste(Nome));
     }
 }

@@ -28,7 +28,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
             yield return new ModuloEmpresaContainerBuilder();
             // yield return new ModuloEventoContainerBuilder(); // not yet in the build
             yield return new ModuloLocalContainerBuilder();
-            // yield return new ModuloMissaoContainerBuilder(); // not yet in the build
+            yield return new ModuloMissaoContainerBuilder();
             yield return new ModuloPessoaContainerBuilder();
             yield return new ModuloPlanejamentoContainerBuilder();
             yield return new ModuloProdutoContainerBuilder();

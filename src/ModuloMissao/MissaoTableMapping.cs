@@ -26,28 +26,27 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloMis
         public const string MapaAplicacao = "applicationmap";
         public const string Version = "version";
 
-        public MissaoTableMapping() : base(TableName, ColumnsIterator(), AssociationsIterator(), ColumnGroupsIterator(), null)
+        public MissaoTableMapping() : base(TableName, ColumnsIterator(), AssociationsIterator(), ColumnGroupsIterator())
         {
             
         }
 
         static IEnumerable<ColumnInfo> ColumnsIterator()
         {
-            // The three foreign key columns are required, neither primary key nor unique, so many
-            // missions may share a contract or field.
-            yield return new ColumnInfo(OrdemServico, DbType.Int32, true, primaryKey: false, unique: false, required: true);
-            yield return new ColumnInfo(Operacao, DbType.Int32, true, primaryKey: false, unique: false, required: true);
-            yield return new ColumnInfo(Talhao, DbType.Int32, true, primaryKey: false, unique: false, required: true);
+            // The three foreign key columns are required and together form the mission's key.
+            yield return new ColumnInfo(OrdemServico, DbType.Int32, true, isRequired: true);
+            yield return new ColumnInfo(Operacao, DbType.Int32, true, isRequired: true);
+            yield return new ColumnInfo(Talhao, DbType.Int32, true, isRequired: true);
             // Name is the column registered as the name column in the column groups below.
             yield return new ColumnInfo(Nome, DbType.String, false, true);
             // Start and end dates are stored as Int64 values and may be null.
             yield return new ColumnInfo(DataInicio, DbType.Int64);
             yield return new ColumnInfo(DataFim, DbType.Int64);
-            yield return new ColumnInfo(EstaAberta, DbType.Boolean, required: true);
+            yield return new ColumnInfo(EstaAberta, DbType.Boolean, isRequired: true);
             // The application map is stored as raw bytes and may be null.
             yield return new ColumnInfo(MapaAplicacao, DbType.Binary);
             // Registered as the version column, used for optimistic locking of mission rows.
-            yield return new ColumnInfo(Version, DbType.Int32, required: true);
+            yield return new ColumnInfo(Version, DbType.Int32, isRequired: true);
         }
 
         static TableMappingColumnGroups ColumnGroupsIterator()

@@ -7,7 +7,7 @@ using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloContrat
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEmpresa;
 // using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEvento; // not yet in the build
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloLocal;
-// using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloMissao; // not yet in the build
+using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloMissao;
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloPessoa;
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloPlanejamento;
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloProduto;
@@ -45,7 +45,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
 				.Concat(RegisterModuloEmpresa())
 				// .Concat(RegisterModuloEvento()) // not yet in the build
 				.Concat(RegisterModuloLocal())
-				// .Concat(RegisterModuloMissao()) // not yet in the build
+				.Concat(RegisterModuloMissao())
 				.Concat(RegisterModuloPessoa())
 				.Concat(RegisterModuloPlanejamento())
 				.Concat(RegisterModuloProduto())
@@ -126,11 +126,11 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
 			yield return CreateSingleton<AssociacaoTalhaoResponsavelTableMapping>();
 		}
 
-		// private static IEnumerable<ContainerRegistration> RegisterModuloMissao() // not yet in the build
-		// { // not yet in the build
-			// yield return CreateSingleton<MissaoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<ReceitaMissaoTableMapping>(); // not yet in the build
-		// } // not yet in the build
+		private static IEnumerable<ContainerRegistration> RegisterModuloMissao()
+		{
+			yield return CreateSingleton<MissaoTableMapping>();
+			yield return CreateSingleton<ReceitaMissaoTableMapping>();
+		}
 
 		private static IEnumerable<ContainerRegistration> RegisterModuloPessoa()
 		{

@@ -17,7 +17,9 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloMis
     /// by recipe_mission for the same mission key.
     /// </summary>
     internal sealed class MissaoDatabaseAdapter :
-        DatabaseAdapter<MissaoSnapshot>
+        DatabaseAdapter<MissaoSnapshot>,
+        ObjectToDatabaseAdapter<Escritorio.Modelo.ModuloMissao.AgregadoMissao.Missao>,
+        ObjectToDatabaseAdapter<IdentidadeMissao>
     {
         public MissaoSnapshot FromDataReader(MappedDbDataReader reader)
         {

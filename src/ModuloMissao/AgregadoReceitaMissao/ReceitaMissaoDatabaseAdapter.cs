@@ -20,7 +20,9 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloMis
     /// ReceitaMissaoTableMapping.
     /// </summary>
     internal sealed class ReceitaMissaoDatabaseAdapter :
-        DatabaseAdapter<ReceitaMissaoSnapshot>
+        DatabaseAdapter<ReceitaMissaoSnapshot>,
+        ObjectToDatabaseAdapter<Escritorio.Modelo.ModuloMissao.AgregadoReceitaMissao.ReceitaMissao>,
+        ObjectToDatabaseAdapter<IdentidadeReceitaMissao>
     {
         public ReceitaMissaoSnapshot FromDataReader(MappedDbDataReader reader)
         {
