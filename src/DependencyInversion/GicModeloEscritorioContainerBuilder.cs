@@ -33,7 +33,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
             yield return new ModuloPlanejamentoContainerBuilder();
             yield return new ModuloProdutoContainerBuilder();
             yield return new ModuloVeiculoContainerBuilder();
-            // yield return new ModuloConfiguracaoOperacaoContainerBuilder(); // not yet in the build
+            yield return new ModuloConfiguracaoOperacaoContainerBuilder();
             yield return new ModuloVersionamentoContainerBuilder();
         }
     }

@@ -19,7 +19,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloCon
 		private static IEnumerable<ColumnInfo> ColumnsIterator()
 		{
 			// The order of these columns is the order passed to the base mapping.
-			yield return new(Identidade, DbType.Int32, isPrimaryKey: true);
+			yield return new(Identidade, DbType.Int32, primaryKey: true);
 			yield return new(Operacao, DbType.Int32);
 			yield return new(Nome, DbType.String);
 			yield return new(Version, DbType.Int32);
@@ -37,7 +37,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloCon
 		private static IEnumerable<AssociationInfo> AssociationIterator()
 		{
 			// Foreign key to the operation table, where the column has the same name.
-			yield return new(Operacao, typeof(OperacaoTableMapping), Operacao, isForeignKey: true);
+			yield return new(Operacao, typeof(OperacaoTableMapping), Operacao, isRequired: true);
 		}
 
 		#endregion

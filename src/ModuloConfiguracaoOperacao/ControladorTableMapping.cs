@@ -16,7 +16,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloCon
 
 		private static IEnumerable<ColumnInfo> ColumnsIterator()
 		{
-			yield return new(Identidade, DbType.Int32, isPrimaryKey: true);
+			yield return new(Identidade, DbType.Int32, primaryKey: true);
 			yield return new(SecaoProdutoAplicacao, DbType.Int32);
 			// Stored as a 16-bit integer. Rows inserted without a value get 1.
 			yield return new(NumeroControlador, DbType.Int16, defaultValue: 1);
@@ -37,7 +37,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloCon
 		{
 			// Foreign key to the product application section table, where the column has the same
 			// name.
-			yield return new(SecaoProdutoAplicacao, typeof(SecaoProdutoAplicacaoTableMapping), SecaoProdutoAplicacao, isForeignKey: true);
+			yield return new(SecaoProdutoAplicacao, typeof(SecaoProdutoAplicacaoTableMapping), SecaoProdutoAplicacao, isRequired: true);
 		}
 
 		#endregion

@@ -16,7 +16,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloCon
 
 		private static IEnumerable<ColumnInfo> ColumnsIterator()
 		{
-			yield return new(Identidade, DbType.Int32, isPrimaryKey: true);
+			yield return new(Identidade, DbType.Int32, primaryKey: true);
 			// Holds the identity of an operation configuration and uses the same column name as
 			// that table's key.
 			yield return new(Configuracao, DbType.Int32);
@@ -37,7 +37,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloCon
 		{
 			// Foreign key to the operation configuration table, so a product application must
 			// refer to an existing configuration.
-			yield return new(Configuracao, typeof(ConfiguracaoOperacaoTableMapping), Configuracao, isForeignKey: true);
+			yield return new(Configuracao, typeof(ConfiguracaoOperacaoTableMapping), Configuracao, isRequired: true);
 		}
 
 		#endregion

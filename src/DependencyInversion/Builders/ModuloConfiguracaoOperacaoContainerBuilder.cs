@@ -6,6 +6,14 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
     using Solribex.Infrastructure;
     using Solribex.Infrastructure.DependencyInversion;
     using DE = Solribex.Capacidade.Dominio.Escritorio;
+    using AgregadoConfiguracaoOperacao = Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloConfiguracaoOperacao.AgregadoConfiguracaoOperacao;
+    using AgregadoProdutoAplicacao = Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloConfiguracaoOperacao.AgregadoProdutoAplicacao;
+    using AgregadoSecaoProdutoAplicacao = Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloConfiguracaoOperacao.AgregadoSecaoProdutoAplicacao;
+    using AgregadoControlador = Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloConfiguracaoOperacao.AgregadoControlador;
+    using AgregadoSensorConfiguracaoOperacao = Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloConfiguracaoOperacao.AgregadoSensorConfiguracaoOperacao;
+    using AgregadoSensorProdutoAplicacao = Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloConfiguracaoOperacao.AgregadoSensorProdutoAplicacao;
+    using AgregadoSensorSecaoProdutoAplicacao = Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloConfiguracaoOperacao.AgregadoSensorSecaoProdutoAplicacao;
+    using AgregadoSensorControlador = Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloConfiguracaoOperacao.AgregadoSensorControlador;
 
     /// <summary>
     /// Cria os componentes do módulo Configuração Operação.

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloAtividade;
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloChecklist;
-// using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloConfiguracaoOperacao; // not yet in the build
+using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloConfiguracaoOperacao;
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloContrato;
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEmpresa;
 // using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEvento; // not yet in the build
@@ -50,7 +50,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
 				.Concat(RegisterModuloPlanejamento())
 				.Concat(RegisterModuloProduto())
 				.Concat(RegisterModuloVeiculo())
-				// .Concat(RegisterModuloConfiguracaoOperacao()) // not yet in the build
+				.Concat(RegisterModuloConfiguracaoOperacao())
 				.Concat(RegisterModuloVersionamento());
 
 		/// <summary>
@@ -173,18 +173,18 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
 			yield return CreateSingleton<VeiculoTableMapping>();
 		}
 
-		// private static IEnumerable<ContainerRegistration> RegisterModuloConfiguracaoOperacao() // not yet in the build
-		// { // not yet in the build
-			// yield return CreateSingleton<ConfiguracaoOperacaoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<ProdutoAplicacaoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<SecaoProdutoAplicacaoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<ControladorTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<SecaoControladorTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<SensorConfiguracaoOperacaoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<SensorProdutoAplicacaoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<SensorSecaoProdutoAplicacaoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<SensorControladorTableMapping>(); // not yet in the build
-		// } // not yet in the build
+		private static IEnumerable<ContainerRegistration> RegisterModuloConfiguracaoOperacao()
+		{
+			yield return CreateSingleton<ConfiguracaoOperacaoTableMapping>();
+			yield return CreateSingleton<ProdutoAplicacaoTableMapping>();
+			yield return CreateSingleton<SecaoProdutoAplicacaoTableMapping>();
+			yield return CreateSingleton<ControladorTableMapping>();
+			yield return CreateSingleton<SecaoControladorTableMapping>();
+			yield return CreateSingleton<SensorConfiguracaoOperacaoTableMapping>();
+			yield return CreateSingleton<SensorProdutoAplicacaoTableMapping>();
+			yield return CreateSingleton<SensorSecaoProdutoAplicacaoTableMapping>();
+			yield return CreateSingleton<SensorControladorTableMapping>();
+		}
 
 		private static IEnumerable<ContainerRegistration> RegisterModuloVersionamento()
 		{

@@ -9,7 +9,7 @@ using System.Data;
 /// arguments are taken in the callers' form; no stand-in reads them.
 /// </summary>
 public sealed class ColumnInfo(string name, DbType type, bool primaryKey = false, bool isChangeControl = false,
-    bool isUnique = false, bool isRequired = false, string defaultValue = null, int size = 0)
+    bool isUnique = false, bool isRequired = false, object defaultValue = null, int size = 0)
 {
     public string Name { get; } = name;
 
