@@ -26,7 +26,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
             yield return new ModuloChecklistContainerBuilder();
             yield return new ModuloContratoContainerBuilder();
             yield return new ModuloEmpresaContainerBuilder();
-            // yield return new ModuloEventoContainerBuilder(); // not yet in the build
+            yield return new ModuloEventoContainerBuilder();
             yield return new ModuloLocalContainerBuilder();
             yield return new ModuloMissaoContainerBuilder();
             yield return new ModuloPessoaContainerBuilder();

@@ -24,8 +24,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEve
                 TableName,
                 ColumnsIterator(),
                 AssociationIterator(),
-                ColumnGroupsIterator(),
-                null)
+                ColumnGroupsIterator())
         {
         }
 

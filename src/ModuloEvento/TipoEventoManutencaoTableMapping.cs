@@ -24,8 +24,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEve
             : base(
                 TableName,
                 ColumnsIterator(),
-                ColumnGroupsIterator(),
-                null)
+                ColumnGroupsIterator())
         {
         }
         private static IEnumerable<ColumnInfo> ColumnsIterator()

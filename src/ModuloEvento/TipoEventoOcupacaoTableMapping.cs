@@ -19,19 +19,16 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEve
         public const String Classificacao = "classification";
         public const String Version = "version";
 
-        public TipoEventoOcupacaoTableMapping() : base(TableName, ColumnsIterator(), ColumnGroupsIterator(), null)
+        public TipoEventoOcupacaoTableMapping() : base(TableName, ColumnsIterator(), ColumnGroupsIterator())
         {
         }
 
         private static IEnumerable<ColumnInfo> ColumnsIterator()
         {
-            // The identifier is the primary key and can never be null, yet requireValue is false,
-            // so an insert may leave it unset.
-            yield return new ColumnInfo(Identidade, DbType.Int32, primaryKey: true, allowsNull: false, requireValue: false);
-            // Name is the only nullable column, so a type may be stored without one.
-            yield return new ColumnInfo(Nome, DbType.String, primaryKey: false, allowsNull: true, requireValue: false);
-            yield return new ColumnInfo(Classificacao, DbType.Int32, primaryKey: false, allowsNull: false, requireValue: false);
-            yield return new ColumnInfo(Version, DbType.Int32, primaryKey: false, allowsNull: false, requireValue: false);
+            yield return new ColumnInfo(Identidade, DbType.Int32, true, false, false, true);
+            yield return new ColumnInfo(Nome, DbType.String, false, true, false, true);
+            yield return new ColumnInfo(Classificacao, DbType.Int32, false, false, false, true);
+            yield return new ColumnInfo(Version, DbType.Int32, false, false, false, true);
         }
 
         private static TableMappingColumnGroups ColumnGroupsIterator()

@@ -5,7 +5,7 @@ using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloCheckli
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloConfiguracaoOperacao;
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloContrato;
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEmpresa;
-// using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEvento; // not yet in the build
+using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEvento;
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloLocal;
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloMissao;
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloPessoa;
@@ -43,7 +43,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
 				.Concat(RegisterModuloChecklist())
 				.Concat(RegisterModuloContrato())
 				.Concat(RegisterModuloEmpresa())
-				// .Concat(RegisterModuloEvento()) // not yet in the build
+				.Concat(RegisterModuloEvento())
 				.Concat(RegisterModuloLocal())
 				.Concat(RegisterModuloMissao())
 				.Concat(RegisterModuloPessoa())
@@ -102,19 +102,19 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
 			yield return CreateSingleton<AssociacaoTurnoResponsavelTableMapping>();
 		}
 
-		// private static IEnumerable<ContainerRegistration> RegisterModuloEvento() // not yet in the build
-		// { // not yet in the build
-			// yield return CreateSingleton<TipoEventoAlarmeTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<TipoEventoGastoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<TipoEventoManutencaoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<TipoEventoOcupacaoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<TipoEventoSensorTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<EventoAlarmeTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<EventoGastoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<EventoManutencaoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<EventoOcupacaoTableMapping>(); // not yet in the build
-			// yield return CreateSingleton<EventoSensorTableMapping>(); // not yet in the build
-		// } // not yet in the build
+		private static IEnumerable<ContainerRegistration> RegisterModuloEvento()
+		{
+			yield return CreateSingleton<TipoEventoAlarmeTableMapping>();
+			yield return CreateSingleton<TipoEventoGastoTableMapping>();
+			yield return CreateSingleton<TipoEventoManutencaoTableMapping>();
+			yield return CreateSingleton<TipoEventoOcupacaoTableMapping>();
+			yield return CreateSingleton<TipoEventoSensorTableMapping>();
+			yield return CreateSingleton<EventoAlarmeTableMapping>();
+			yield return CreateSingleton<EventoGastoTableMapping>();
+			yield return CreateSingleton<EventoManutencaoTableMapping>();
+			yield return CreateSingleton<EventoOcupacaoTableMapping>();
+			yield return CreateSingleton<EventoSensorTableMapping>();
+		}
 
 		private static IEnumerable<ContainerRegistration> RegisterModuloLocal()
 		{
