@@ -91,6 +91,7 @@ public sealed class ModuloVeiculoTests
             FrenteTrabalho, new IdentidadeVeiculo(9));
         await repositorio.Adicionar(new RegistroFrenteTrabalhoVeiculo(identidade));
 
+        await repositorio.Salvar(await repositorio.Restaurar(identidade));
         Assert.Equal(identidade, (await repositorio.Restaurar(identidade)).Identidade);
         Assert.True(await repositorio.Existe(identidade));
         Assert.False(await repositorio.Existe(identidade with { Veiculo = new IdentidadeVeiculo(10) }));

@@ -17,6 +17,9 @@ public sealed class UpdateOneFactory<T>(ModelTableMappingProvider<T> tableMappin
         {
             DbParameterDefinition[] parameters = adapter.ToDbParameters(value).ToArray();
             string assignments = builderTemplate.Equalities(parameters.Select(p => p.Name).Where(name => !keys.Contains(name)), ", ");
+            // A row with no column besides its key sets its key to the value it already holds, so nothing changes.
+            if (assignments.Length == 0)
+                assignments = builderTemplate.Equalities(keys, ", ");
             return ($"UPDATE {table} SET {assignments} WHERE {builderTemplate.Equalities(keys, " AND ")}", parameters);
         });
     }
