@@ -17,9 +17,16 @@ public sealed class BancoDadosTeste : IDisposable
     public BancoDadosTeste()
     {
         ConnectionString = new SqliteConnectionStringBuilder { DataSource = Path.Combine(pasta, "gic.db") }.ToString();
-        Container = new ImmutableContainerBuilder(
-            [new DatabaseContainerBuilder(ConnectionString), new GicModeloEscritorioContainerBuilder()]).Build();
+        Container = Construir(ConnectionString);
     }
+
+    /// <summary>
+    /// A second root container over the same file, whose connections enforce foreign keys.
+    /// </summary>
+    public ServiceProvider ComChavesEstrangeiras() => Construir(ConnectionString + ";Foreign Keys=True");
+
+    private static ServiceProvider Construir(string connectionString) => new ImmutableContainerBuilder(
+        [new DatabaseContainerBuilder(connectionString), new GicModeloEscritorioContainerBuilder()]).Build();
 
     public string ConnectionString { get; }
 

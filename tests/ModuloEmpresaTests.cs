@@ -1,7 +1,10 @@
+using Microsoft.Extensions.DependencyInjection;
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.ModuloEmpresa.AgregadoEmpresa;
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.ModuloEmpresa.AgregadoFrenteTrabalho;
 using Solribex.Capacidade.Dominio.Escritorio.Modelo.ModuloEmpresa.AgregadoTurno;
 using Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloEmpresa;
+using Solribex.Capacidade.Dominio.Estrutura.Modelo.ModuloPessoa;
+using Solribex.Dominio.Modelo;
 using Solribex.Mathematics.Model.Dimensions.Time;
 using Solribex.Mathematics.Model.TimeDate;
 
@@ -38,5 +41,20 @@ public sealed class ModuloEmpresaTests
             (id, nome) => new Turno(id, nome, new IdentidadeEmpresa(7), TimeOfDay.FromTimeElapsedFromMidnight(new Millisecond(64_800_000)),
                 TimeOfDay.FromTimeElapsedFromMidnight(new Millisecond(21_600_000))),
             turno => (turno.Nome, turno.Empresa, turno.Inicio, turno.Fim), "workshift_responsible");
+    }
+
+    [Fact]
+    public async Task Turno_Remove_WithForeignKeysEnforced_DeletesTheLinksBeforeTheShift()
+    {
+        using var banco = await BancoDadosTeste.ComEstrutura();
+        var turno = new Turno(await banco.Obter<RepositorioTurno>().CriarNovaIdentidade(), new NomeEntidade("Noite"), new IdentidadeEmpresa(7),
+            TimeOfDay.FromTimeElapsedFromMidnight(new Millisecond(64_800_000)), TimeOfDay.FromTimeElapsedFromMidnight(new Millisecond(21_600_000)));
+        turno.AdicionarResponsavel(new IdentidadePessoa(1));
+        await banco.Obter<RepositorioTurno>().Adicionar(turno);
+
+        using ServiceProvider chavesEstrangeiras = banco.ComChavesEstrangeiras();
+        var repositorio = chavesEstrangeiras.GetRequiredService<RepositorioTurno>();
+        await repositorio.Remover(await repositorio.Restaurar(turno.Identidade));
+        Assert.Equal((0L, 0L), (banco.Contar("workshift"), banco.Contar("workshift_responsible")));
     }
 }

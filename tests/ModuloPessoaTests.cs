@@ -60,6 +60,19 @@ public sealed class ModuloPessoaTests
     }
 
     [Fact]
+    public async Task Pessoa_WithoutCredentialOrAccessControl_IsStoredAndRestoredWithoutThem()
+    {
+        using var banco = await BancoDadosTeste.ComEstrutura();
+        var repositorio = banco.Obter<RepositorioPessoa>();
+        IdentidadePessoa identidade = await repositorio.CriarNovaIdentidade();
+        await repositorio.Adicionar(new Pessoa(identidade, new NomeEntidade("Joao Lima"), new IdentidadeEmpresa(1), new IdentidadeCargo(1),
+            NivelAcesso.Operador, null, null, null, null, null, null, null, new DateTime(2026, 3, 1, 8, 0, 0, DateTimeKind.Utc), null));
+
+        Pessoa restaurada = await repositorio.Restaurar(identidade);
+        Assert.Equal((null, null, "Joao Lima"), (restaurada.Credencial, restaurada.ControleAcesso, restaurada.Nome.Valor));
+    }
+
+    [Fact]
     public async Task SalvarAndRemover_RejectAnEntityNeverAdded_AndAStaleSnapshot()
     {
         using var banco = await BancoDadosTeste.ComEstrutura();

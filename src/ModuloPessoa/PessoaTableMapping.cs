@@ -49,10 +49,10 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloPes
 			yield return new ColumnInfo(Empresa, DbType.Int32, isRequired: true);
 			yield return new ColumnInfo(Cargo, DbType.Int32, isRequired: true);
 			yield return new ColumnInfo(NivelAcesso, DbType.String, isRequired: true);
-			yield return new ColumnInfo(Login, DbType.String, isRequired: true, isChangeControl: true);
-			yield return new ColumnInfo(Senha, DbType.String, isRequired: true);
-			yield return new ColumnInfo(Bloqueado, DbType.Boolean, isRequired: true);
-			yield return new ColumnInfo(NumeroTentativas, DbType.Int32, isRequired: true);
+			yield return new ColumnInfo(Login, DbType.String, isChangeControl: true);
+			yield return new ColumnInfo(Senha, DbType.String);
+			yield return new ColumnInfo(Bloqueado, DbType.Boolean);
+			yield return new ColumnInfo(NumeroTentativas, DbType.Int32);
 			yield return new ColumnInfo(DataCadastro, DbType.Int64, isRequired: true);
 			// The address and contact columns below are optional. Their size limits bound what can
 			// be stored: for example, 15 characters for a phone number and 254 for an email.

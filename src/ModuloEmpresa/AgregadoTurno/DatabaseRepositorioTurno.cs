@@ -145,9 +145,6 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEmp
             await scope.Begin()
                        .NoSync();
 
-            await base.DeleteCommand.Execute(turnoSnapshot, scope.Context)
-                                    .NoSync();
-
             // Removes the links that were loaded, not the current list, so the rows deleted are
             // the rows stored.
             await this.repositorioResponsavel.Remover(
@@ -155,6 +152,9 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEmp
                           turnoSnapshot.ResponsaveisOriginais,
                           scope.Context)
                       .NoSync();
+
+            await base.DeleteCommand.Execute(turnoSnapshot, scope.Context)
+                                    .NoSync();
 
             scope.Commit();
         }

@@ -33,6 +33,10 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloPes
             // null value object rather than an empty one.
             var strEmail = reader.GetString("email");
             var strIdioma = reader.GetString("language");
+            // Credential and access control are stored as null when absent, so a null login or
+            // fail count becomes a null part.
+            var strLogin = reader.GetString("login");
+            var numeroTentativas = reader.GetNullableInt32("fail_count");
 
             // Argument order must match the PessoaSnapshot constructor exactly; several
             // neighbouring parameters share a type and would swap silently.
@@ -42,8 +46,8 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloPes
                 new IdentidadeEmpresa(reader.GetInt32("idcompany")),
                 new IdentidadeCargo(reader.GetInt32("idjobtitle")),
                 (NivelAcesso)Enum.Parse(typeof(NivelAcesso), strNivelAcesso),
-                new CredencialPessoa(new LoginUsuario(reader.GetNotNullString("login")), new SenhaUsuario(reader.GetNotNullString("password"))),
-                new ControleAcessoPessoa(reader.GetBoolean("locked"), reader.GetInt32("fail_count")),
+                strLogin != null ? new CredencialPessoa(new LoginUsuario(strLogin), new SenhaUsuario(reader.GetNotNullString("password"))) : null,
+                numeroTentativas != null ? new ControleAcessoPessoa(reader.GetBoolean("locked"), numeroTentativas.Value) : null,
                 EnderecoSimplificado.Construir(reader.GetString("country"), reader.GetString("state"), reader.GetString("city")),
                 strEmail != null ? new Email(strEmail) : null,
                 NumeroTelefoneAdapter.FromDataReader(reader, "main_phone"),

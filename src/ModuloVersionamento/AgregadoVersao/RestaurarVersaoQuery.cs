@@ -9,7 +9,8 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloVer
     using Solribex.Infrastructure.Database.Sql;
 
     /// <summary>
-    /// Reads the most recent schema version, or null if the version table has not been created yet.
+    /// Reads the most recent schema version, or null if the version table has not been created yet
+    /// or holds no row.
     /// </summary>
     internal sealed class RestaurarVersaoQuery : RepositoryQuery<Void, Capacidade.Dominio.Escritorio.Modelo.ModuloVersionamento.AgregadoVersao.Versao>
     {
@@ -47,8 +48,8 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloVer
                 return null;
 
             string version = await this.getVersionQuery.Execute(request, dbCommandProvider, cancellationToken).NoSync();
-            // The stored text has to parse as a System.Version, such as "2.1.0".
-            return new Capacidade.Dominio.Escritorio.Modelo.ModuloVersionamento.AgregadoVersao.Versao(new System.Version(version));
+            // The stored text has to parse as a System.Version, such as "2.1.0"; an empty table yields null.
+            return version == null ? null : new Capacidade.Dominio.Escritorio.Modelo.ModuloVersionamento.AgregadoVersao.Versao(new System.Version(version));
         }
     }
 }
