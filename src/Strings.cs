@@ -21,8 +21,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure
             {
                 if (resourceMan is null)
                 {
-                    System.Resources.ResourceManager @as = new System.Resources.ResourceManager("Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Strings", typeof(Strings).Assembly);
-                    resourceMan = @as;
+                    resourceMan = new System.Resources.ResourceManager("Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Strings", typeof(Strings).Assembly);
                 }
                 
                 return resourceMan;

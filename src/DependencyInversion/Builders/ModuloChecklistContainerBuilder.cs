@@ -34,40 +34,39 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.Dependenc
         private static IEnumerable<ContainerRegistration> GetRegistrations()
         {
             // ModuloChecklist - ChecklistImplemento
-            yield return CreateSingleton<ModelTableMappingProvider<ChecklistImplemento, ChecklistImplementoTableMapping>>((string)null);
+            yield return CreateSingleton<ModelTableMappingProvider<ChecklistImplemento, ChecklistImplementoTableMapping>>(null);
             // The snapshot shares ChecklistImplementoTableMapping with the model.
-            yield return CreateSingleton<ModelTableMappingProvider<ChecklistImplementoSnapshot, ChecklistImplementoTableMapping>>((string)null);
-            // The (string)null cast selects the string-name overload, with no name given.
-            yield return CreateSingleton<ChecklistImplementoDatabaseAdapter>((string)null);
+            yield return CreateSingleton<ModelTableMappingProvider<ChecklistImplementoSnapshot, ChecklistImplementoTableMapping>>(null);
+            yield return CreateSingleton<ChecklistImplementoDatabaseAdapter>(null);
             // Repository for ChecklistImplemento.
-            yield return CreateSingleton<DatabaseRepositorioChecklistImplemento>((string)null);
+            yield return CreateSingleton<DatabaseRepositorioChecklistImplemento>(null);
             
             // ModuloChecklist - ItemChecklistImplemento
-            yield return CreateSingleton<ModelTableMappingProvider<ItemChecklistImplemento, ItemChecklistImplementoTableMapping>>((string)null);
+            yield return CreateSingleton<ModelTableMappingProvider<ItemChecklistImplemento, ItemChecklistImplementoTableMapping>>(null);
             // Items have their own table mapping, separate from their checklist's.
-            yield return CreateSingleton<ModelTableMappingProvider<ItemChecklistImplementoSnapshot, ItemChecklistImplementoTableMapping>>((string)null);
+            yield return CreateSingleton<ModelTableMappingProvider<ItemChecklistImplementoSnapshot, ItemChecklistImplementoTableMapping>>(null);
             // Adapter for ItemChecklistImplemento.
-            yield return CreateSingleton<ItemChecklistImplementoDatabaseAdapter>((string)null);
+            yield return CreateSingleton<ItemChecklistImplementoDatabaseAdapter>(null);
             // Repository for ItemChecklistImplemento.
-            yield return CreateSingleton<DatabaseRepositorioItemChecklistImplemento>((string)null);
+            yield return CreateSingleton<DatabaseRepositorioItemChecklistImplemento>(null);
             
             // ModuloChecklist - ChecklistVeiculo
-            yield return CreateSingleton<ModelTableMappingProvider<ChecklistVeiculo, ChecklistVeiculoTableMapping>>((string)null);
+            yield return CreateSingleton<ModelTableMappingProvider<ChecklistVeiculo, ChecklistVeiculoTableMapping>>(null);
             // The snapshot shares ChecklistVeiculoTableMapping.
-            yield return CreateSingleton<ModelTableMappingProvider<ChecklistVeiculoSnapshot, ChecklistVeiculoTableMapping>>((string)null);
+            yield return CreateSingleton<ModelTableMappingProvider<ChecklistVeiculoSnapshot, ChecklistVeiculoTableMapping>>(null);
             // Adapter for ChecklistVeiculo.
-            yield return CreateSingleton<ChecklistVeiculoDatabaseAdapter>((string)null);
+            yield return CreateSingleton<ChecklistVeiculoDatabaseAdapter>(null);
             // Repository for ChecklistVeiculo.
-            yield return CreateSingleton<DatabaseRepositorioChecklistVeiculo>((string)null);
+            yield return CreateSingleton<DatabaseRepositorioChecklistVeiculo>(null);
             
             // ModuloChecklist - ItemChecklistVeiculo
-            yield return CreateSingleton<ModelTableMappingProvider<ItemChecklistVeiculo, ItemChecklistVeiculoTableMapping>>((string)null);
+            yield return CreateSingleton<ModelTableMappingProvider<ItemChecklistVeiculo, ItemChecklistVeiculoTableMapping>>(null);
             // The snapshot shares ItemChecklistVeiculoTableMapping.
-            yield return CreateSingleton<ModelTableMappingProvider<ItemChecklistVeiculoSnapshot, ItemChecklistVeiculoTableMapping>>((string)null);
+            yield return CreateSingleton<ModelTableMappingProvider<ItemChecklistVeiculoSnapshot, ItemChecklistVeiculoTableMapping>>(null);
             // Adapter for ItemChecklistVeiculo.
-            yield return CreateSingleton<ItemChecklistVeiculoDatabaseAdapter>((string)null);
+            yield return CreateSingleton<ItemChecklistVeiculoDatabaseAdapter>(null);
             // Repository for ItemChecklistVeiculo, the last registration in this sequence.
-            yield return CreateSingleton<DatabaseRepositorioItemChecklistVeiculo>((string)null);
+            yield return CreateSingleton<DatabaseRepositorioItemChecklistVeiculo>(null);
         }
     }
 }

@@ -98,7 +98,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEmp
             var empresa = await FindOneQuery.Execute(identidade, cancellationToken).NoSync();
             if (empresa == null) return null;
 
-            (empresa as EmpresaSnapshot)!.RestaurarResponsaveis(await repositorioResponsavel.Restaurar(identidade.Valor, cancellationToken).NoSync());
+            empresa.RestaurarResponsaveis(await repositorioResponsavel.Restaurar(identidade.Valor, cancellationToken).NoSync());
 
             return empresa;
         }

@@ -102,7 +102,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEmp
             var frenteTrabalho = await FindOneQuery.Execute(identidade, cancellationToken).NoSync();
             if (frenteTrabalho == null) return null;
 
-            (frenteTrabalho as FrenteTrabalhoSnapshot)!.RestaurarResponsaveis(await repositorioResponsavel.Restaurar(identidade.Valor, cancellationToken).NoSync());
+            frenteTrabalho.RestaurarResponsaveis(await repositorioResponsavel.Restaurar(identidade.Valor, cancellationToken).NoSync());
 
             return frenteTrabalho;
         }

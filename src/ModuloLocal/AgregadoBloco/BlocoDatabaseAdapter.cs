@@ -42,7 +42,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloLoc
 
         public IEnumerable<DbParameterDefinition> ToDbParameters(IdentidadeBloco value)
         {
-            yield return new DbParameterDefinition("idsector", (int)value.Valor);
+            yield return new DbParameterDefinition("idsector", value.Valor);
         }
 
         public IEnumerable<DbParameterDefinition> ToDbParameters(Bloco value)

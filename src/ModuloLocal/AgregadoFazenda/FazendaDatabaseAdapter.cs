@@ -41,7 +41,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloLoc
 
         public IEnumerable<DbParameterDefinition> ToDbParameters(IdentidadeFazenda value)
         {
-            yield return new DbParameterDefinition("idfarm", (int)value.Valor);
+            yield return new DbParameterDefinition("idfarm", value.Valor);
         }
 
         public IEnumerable<DbParameterDefinition> ToDbParameters(Fazenda value)

@@ -122,16 +122,15 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloPes
         /// </summary>
         public override async Task<Cargo?> Restaurar(IdentidadeCargo identidade, CancellationToken cancellationToken = default)
         {
-            var empresa = await FindOneQuery.Execute(identidade, cancellationToken).NoSync();
+            var cargo = await FindOneQuery.Execute(identidade, cancellationToken).NoSync();
 
-            if (empresa == null)
+            if (cargo == null)
                 return null;
 
-            var bySnapshot = empresa;
             var responsaveis = await repositorioResponsavel.Restaurar(identidade.Valor, cancellationToken).NoSync();
-            bySnapshot.RestaurarResponsaveis(responsaveis);
+            cargo.RestaurarResponsaveis(responsaveis);
 
-            return empresa;
+            return cargo;
         }
 
         /// <summary>

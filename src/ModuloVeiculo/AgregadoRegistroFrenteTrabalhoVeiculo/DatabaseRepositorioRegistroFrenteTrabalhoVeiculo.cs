@@ -67,12 +67,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloVei
         /// </summary>
         public async Task<RegistroFrenteTrabalhoVeiculo?> Restaurar(IdentidadeRegistroFrenteTrabalhoVeiculo identidade, CancellationToken cancellationToken = default)
         {
-            var registroFrenteTrabalhoVeiculo = await findOneQuery.Execute(identidade, cancellationToken).NoSync();
-
-            if (registroFrenteTrabalhoVeiculo is null)
-                return null!;
-
-            return registroFrenteTrabalhoVeiculo;
+            return await findOneQuery.Execute(identidade, cancellationToken).NoSync();
         }
 
         public Task Salvar(RegistroFrenteTrabalhoVeiculo registroFrenteTrabalhoVeiculo, WorkContext? context = null)
