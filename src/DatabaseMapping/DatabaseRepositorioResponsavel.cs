@@ -26,13 +26,13 @@ internal sealed class DatabaseRepositorioResponsavel<TModel>
     public DatabaseRepositorioResponsavel(
         CreateTableFactory<AssociacaoResponsavel<TModel>> createTableFactory,
         InsertOneFactory<AssociacaoResponsavel<TModel>> insertResponsavelFactory,
-        NonPagedFindAllWithDynamicCriteriaFactory<AssociacaoResponsavel<TModel>> findFrenteTrabalhoResponsavelFactory,
+        NonPagedFindAllWithDynamicCriteriaFactory<AssociacaoResponsavel<TModel>> findResponsavelFactory,
         DeleteOneFactory<AssociacaoResponsavel<TModel>, AssociacaoResponsavel<TModel>> deleteResponsavelFactory,
         Solribex.Infrastructure.Database.DataTransfer.ModelTableMappingProvider<AssociacaoResponsavel<TModel>> tableMappingProvider)
     {
         createTableCommand = createTableFactory.Create();
         insertCommand = insertResponsavelFactory.Create();
-        findQuery = findFrenteTrabalhoResponsavelFactory.Create();
+        findQuery = findResponsavelFactory.Create();
         deleteCommand = deleteResponsavelFactory.Create();
         // The cast assumes the table mapping is an AssociationMapping; any other mapping throws
         // InvalidCastException at construction.

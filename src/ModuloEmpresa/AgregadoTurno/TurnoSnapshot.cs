@@ -64,8 +64,8 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEmp
             // The same array is kept, not copied, so it must not be changed after this call.
             this.responsaveisSnapshot = responsaveisRecuperados;
 
-            foreach (var by in responsaveisRecuperados)
-                base.AdicionarResponsavel(by);
+            foreach (var responsavel in responsaveisRecuperados)
+                base.AdicionarResponsavel(responsavel);
         }
     }
 }

@@ -23,11 +23,11 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloEve
 		public EventoAlarmeSnapshot FromDataReader(MappedDbDataReader reader)
 		{
 			// The column may be null, so ValorPadrao is built only when a value is present.
-			float ? value = reader.GetNullableFloat("defaultvalue");
+			float ? valorPadrao = reader.GetNullableFloat("defaultvalue");
 
 			// The measurement unit is stored as the enum's integer value, matching the cast on
 			// write; renumbering UnidadeMedida members would change the meaning of stored rows.
-			return new EventoAlarmeSnapshot(new IdentidadeEventoAlarme(reader.GetInt32("idalarmevent")), new IdentidadeTipoEventoAlarme(reader.GetInt32("idalarmeventtype")), new NomeEntidade(reader.GetNotNullString("name")), (UnidadeMedida)reader.GetInt32("measurementunit"), value.HasValue ? new ValorPadrao(value.Value) : null, reader.GetEntityVersion("version"));
+			return new EventoAlarmeSnapshot(new IdentidadeEventoAlarme(reader.GetInt32("idalarmevent")), new IdentidadeTipoEventoAlarme(reader.GetInt32("idalarmeventtype")), new NomeEntidade(reader.GetNotNullString("name")), (UnidadeMedida)reader.GetInt32("measurementunit"), valorPadrao.HasValue ? new ValorPadrao(valorPadrao.Value) : null, reader.GetEntityVersion("version"));
 		}
 
 		#endregion

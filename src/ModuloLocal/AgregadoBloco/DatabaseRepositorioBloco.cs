@@ -54,8 +54,8 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloLoc
 
 		public async Task<IdentidadeBloco> CriarNovaIdentidade(CancellationToken cancellationToken = default)
 		{
-			var identidade = await IdentityGenerator.NextId(cancellationToken).NoSync();
-			return new IdentidadeBloco(identidade);
+			var value = await IdentityGenerator.NextId(cancellationToken).NoSync();
+			return new IdentidadeBloco(value);
 		}
 
 		public override async Task Initialize(CancellationToken cancellationToken = default)

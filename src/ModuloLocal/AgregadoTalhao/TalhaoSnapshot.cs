@@ -22,8 +22,8 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloLoc
 
         public void RestaurarResponsaveis(IdentidadePessoa[] responsaveisRecuperados) {
             this.responsaveisSnapshot = responsaveisRecuperados;
-            foreach (var responsavelSnapshot in responsaveisRecuperados)
-                this.AdicionarResponsavel(responsavelSnapshot);
+            foreach (var responsavel in responsaveisRecuperados)
+                this.AdicionarResponsavel(responsavel);
         }
     }
 }

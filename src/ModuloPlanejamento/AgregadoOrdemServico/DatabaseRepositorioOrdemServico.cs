@@ -40,9 +40,9 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloPla
             shortNameExistsQuery = shortNameExistsFactory.Create();
         }
 
-        public override async Task Adicionar(OrdemServico ordensServico, WorkContext context = null)
+        public override async Task Adicionar(OrdemServico ordemServico, WorkContext context = null)
         {
-            Requires.NotNull(ordensServico, nameof(ordensServico));
+            Requires.NotNull(ordemServico, nameof(ordemServico));
 
             // Joins the caller's context when one is given, so this insert can commit or roll back
             // together with other work.
@@ -51,8 +51,8 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloPla
                 await scope.Begin().NoSync();
                 // Inserting the row first gives the responsible people an identity that already
                 // exists within the same unit of work.
-                await InsertCommand.Execute(ordensServico, scope.Context).NoSync();
-                await repositorioResponsavel.Adicionar(ordensServico.Identidade.Valor, ordensServico.Responsaveis, scope.Context).NoSync();
+                await InsertCommand.Execute(ordemServico, scope.Context).NoSync();
+                await repositorioResponsavel.Adicionar(ordemServico.Identidade.Valor, ordemServico.Responsaveis, scope.Context).NoSync();
                 // Nothing is kept unless both writes succeed; disposing without commit discards
                 // them.
                 scope.Commit();
@@ -93,58 +93,58 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloPla
 
 
 
-        public override async Task Remover(OrdemServico ordensServico, WorkContext context = null)
+        public override async Task Remover(OrdemServico ordemServico, WorkContext context = null)
         {
-            Requires.NotNull(ordensServico, nameof(ordensServico));
+            Requires.NotNull(ordemServico, nameof(ordemServico));
             
             // Only orders loaded through Restaurar are snapshots; an order never stored is
             // rejected here.
-            var ordensServicoSnapshot = ordensServico as OrdemServicoSnapshot;
+            var ordemServicoSnapshot = ordemServico as OrdemServicoSnapshot;
             
-            Verify.Operation(ordensServicoSnapshot != null, Strings.RemoverEntidadeNaoAdicionada);
+            Verify.Operation(ordemServicoSnapshot != null, Strings.RemoverEntidadeNaoAdicionada);
 
             using (var scope = new ScopedUnitOfWork(context, ConnectionManager))
             {
                 await scope.Begin().NoSync();
                 // The delete carries the version read at load, so a stale copy fails under
                 // optimistic locking.
-                await DeleteCommand.Execute(ordensServicoSnapshot, scope.Context).NoSync();
+                await DeleteCommand.Execute(ordemServicoSnapshot, scope.Context).NoSync();
                 // Uses the responsible people as they were read, matching the stored rows rather
                 // than any in-memory edits.
-                await repositorioResponsavel.Remover(ordensServicoSnapshot.Identidade.Valor, ordensServicoSnapshot.ResponsaveisOriginais, scope.Context).NoSync();
+                await repositorioResponsavel.Remover(ordemServicoSnapshot.Identidade.Valor, ordemServicoSnapshot.ResponsaveisOriginais, scope.Context).NoSync();
                 scope.Commit();
             }
         }
 
         public override async Task<OrdemServico> Restaurar(IdentidadeOrdemServico identidade, CancellationToken cancellationToken = default(CancellationToken))
         {
-            var ordensServico = await FindOneQuery.Execute(identidade, cancellationToken).NoSync();
+            var ordemServico = await FindOneQuery.Execute(identidade, cancellationToken).NoSync();
             // An order that is not found returns null, and its responsible people are never
             // queried.
-            if (ordensServico == null) return null;
+            if (ordemServico == null) return null;
 
             // Fills both the loaded-state copy and the live list, which Salvar and Remover later
             // compare against.
-            ordensServico.RestaurarResponsaveis(await repositorioResponsavel.Restaurar(identidade.Valor, cancellationToken).NoSync());
-            return ordensServico;
+            ordemServico.RestaurarResponsaveis(await repositorioResponsavel.Restaurar(identidade.Valor, cancellationToken).NoSync());
+            return ordemServico;
         }
 
-        public override async Task Salvar(OrdemServico ordensServico, WorkContext context = null)
+        public override async Task Salvar(OrdemServico ordemServico, WorkContext context = null)
         {
-            Requires.NotNull(ordensServico, nameof(ordensServico));
+            Requires.NotNull(ordemServico, nameof(ordemServico));
 
-            var ordensServicoSnapshot = ordensServico as OrdemServicoSnapshot;
+            var ordemServicoSnapshot = ordemServico as OrdemServicoSnapshot;
 
-            Verify.Operation(ordensServicoSnapshot != null, Strings.SalvarEntidadeNaoAdicionada);
+            Verify.Operation(ordemServicoSnapshot != null, Strings.SalvarEntidadeNaoAdicionada);
 
 
             using (var scope = new ScopedUnitOfWork(context, ConnectionManager))
             {
                 await scope.Begin().NoSync();
-                await UpdateCommand.Execute(ordensServicoSnapshot, scope.Context).NoSync();
+                await UpdateCommand.Execute(ordemServicoSnapshot, scope.Context).NoSync();
                 // The list as read and the current list are both passed, so the store can apply
                 // only the difference.
-                await repositorioResponsavel.Salvar(ordensServicoSnapshot.Identidade.Valor, ordensServicoSnapshot.ResponsaveisOriginais, ordensServicoSnapshot.Responsaveis, scope.Context).NoSync();
+                await repositorioResponsavel.Salvar(ordemServicoSnapshot.Identidade.Valor, ordemServicoSnapshot.ResponsaveisOriginais, ordemServicoSnapshot.Responsaveis, scope.Context).NoSync();
                 scope.Commit();
             }
         }
