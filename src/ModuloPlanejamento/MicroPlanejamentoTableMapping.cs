@@ -35,8 +35,8 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloPla
         }
 
         /// <summary>
-        /// The name and short name are declared with different argument lists, so they are not
-        /// mapped alike. Keep each list in step with the column groups below.
+        /// The name and short name are mapped alike; the short name spells out the two default
+        /// flags. Keep each list in step with the column groups below.
         /// </summary>
         private static IEnumerable<ColumnInfo> ColumnsIterator()
         {

@@ -22,8 +22,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloVei
 
         private static IEnumerable<ColumnInfo> ColumnsIterator()
         {
-            // Int64 key, a wider type than the Int32 ids in the other tables, set up for a
-            // long-growing history.
+            // Int64 key: it holds the record's date as Unix milliseconds, not a generated id.
             yield return new ColumnInfo(Identidade, DbType.Int64, true, false, false, true, null, 0);
             // The work front and vehicle ids are mapped with the same flags as the key column.
             yield return new ColumnInfo(FrenteTrabalho, DbType.Int32, true, false, false, true, null, 0);

@@ -8,7 +8,7 @@ using Solribex.Mathematics.Model.Dimensions.Speed;
 namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloAtividade.AgregadoImplementoOperacao
 {
     /// <summary>
-    /// Converts the limits of an implement in an operation to and from rows of the ImplementoOperacao0 table. The column
+    /// Converts the limits of an implement in an operation to and from rows of the implement_operation table. The column
     /// names must match ImplementoOperacaoTableMapping, the recommendation's spelling included.
     /// </summary>
     internal sealed class ImplementoOperacaoDatabaseAdapter : DatabaseAdapter<ImplementoOperacaoSnapshot>, DatabaseToObjectAdapter<ImplementoOperacaoSnapshot>, ObjectToDatabaseAdapter<ImplementoOperacaoSnapshot>,

@@ -8,7 +8,7 @@ using Solribex.Mathematics.Model.Dimensions.Speed;
 namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloAtividade.AgregadoTipoImplementoAtividade
 {
     /// <summary>
-    /// Converts the limits of an implement type in an activity to and from rows of the TipoImplementoAtividade0 table. The column
+    /// Converts the limits of an implement type in an activity to and from rows of the implementtype_activity table. The column
     /// names must match TipoImplementoAtividadeTableMapping, the recommendation's spelling included.
     /// </summary>
     internal sealed class TipoImplementoAtividadeDatabaseAdapter : DatabaseAdapter<TipoImplementoAtividadeSnapshot>, DatabaseToObjectAdapter<TipoImplementoAtividadeSnapshot>, ObjectToDatabaseAdapter<TipoImplementoAtividadeSnapshot>,

@@ -87,7 +87,7 @@ namespace Solribex.Capacidade.Dominio.Escritorio.Modelo.Infrastructure.ModuloVei
             yield return new DbParameterDefinition("brand", value.Marca?.Valor);
             yield return new DbParameterDefinition("model", value.Modelo?.Valor);
             yield return new DbParameterDefinition("width", value.Largura?.Value);
-            // These four are written as plain numbers with no unit, so they are read back as
+            // These five are written as plain numbers with no unit, so they are read back as
             // seconds and kilometres per hour only because FromDataReader wraps them that way.
             yield return new DbParameterDefinition("send_telemetry_interval", value.IntervaloEnvioTelemetria?.Value);
             yield return new DbParameterDefinition("register_telemetry_interval", value.IntervaloRegistroTelemetria?.Value);
